@@ -9,8 +9,8 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         public DspInput()
         {
             // AllocHGlobal does not zero the block, so every field is set below before native code
-            // can read it. The 32 bytes must stay at least as large as dsp_struct.
-            m_dspInput = (dsp_struct*)Marshal.AllocHGlobal(32).ToPointer();
+            // can read it.
+            m_dspInput = (dsp_struct*)Marshal.AllocHGlobal(sizeof(dsp_struct)).ToPointer();
             dsp_struct* _This = m_dspInput;
             _This->alloc = 0;
             _This->len = 0;
