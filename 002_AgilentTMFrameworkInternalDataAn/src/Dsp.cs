@@ -1,5 +1,4 @@
 using System;
-using Agilent.TMFrameworkInternal.DataAnalysis.DspNative;
 using Agilent.TMFrameworkInternal;
 
 namespace Agilent.TMFrameworkInternal.DataAnalysis
@@ -1831,7 +1830,8 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 				returnData[loop] = returnDataComplex[loop].Real;
 			}
 
-			Waveform waveformReturned = new Waveform(returnData, startTime, stopTime);
+			// stopTime is the whole record length, so the points are stopTime / N apart.
+			Waveform waveformReturned = new Waveform(returnData, startTime, stopTime / returnData.Length);
 			return waveformReturned;
 		}
 

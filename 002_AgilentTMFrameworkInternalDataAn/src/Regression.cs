@@ -1992,7 +1992,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                     {
                         // Ordinary least squares on the possibly transformed values: slope =
                         // Sxy/Sxx and intercept = (Σy − slope·Σx)/n. For x = {1,2,3}, y = {2,4,7}:
-                        // slope = 5/2 = 2.5 and intercept = (13 − 7.5)/3 ≈ 1.833.
+                        // slope = 5/2 = 2.5 and intercept = (13 − 15)/3 ≈ −0.667.
                         if (regressionType == Regression.RegressionType.Linear || regressionType == Regression.RegressionType.Logarithmic)
                         {   
                             *(p2+1) = (xy - (xE_m_yE / numpoints))/ xE2_m_xE_sq;
@@ -2440,7 +2440,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                     }
                 }
 
-                return (new Matrix(n, nx).GetSubMatrix(0, n-1, 0, nx-1));
+                return (X.GetSubMatrix(0, n-1, 0, nx-1));
 
 
             }

@@ -1,8 +1,5 @@
 using System;
 using Agilent.TMFrameworkInternal;
-using DspApi = Agilent.TMFrameworkInternal.Dsp.Dsp;
-using DspInput = Agilent.TMFrameworkInternal.Dsp.DspInput;
-using DspOutput = Agilent.TMFrameworkInternal.Dsp.DspOutput;
 
 namespace Agilent.TMFrameworkInternal.DataAnalysis
 {
