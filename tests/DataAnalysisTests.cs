@@ -36,40 +36,13 @@ public class DataAnalysisTests
 
     // ---- 1. windows ----
 
-    static Func<double[], ScaleTypes, double, double[]> RealWindow(string name)
+    // Dsp.<name>(data, scaleType, windowLength) or Dsp.<name>(data), by the argument types.
+    static T Window<T>(string name, T data, params object[] scaleAndLength)
     {
-        switch (name)
-        {
-            case "Bartlett": return Dsp.Bartlett;
-            case "Blackman": return Dsp.Blackman;
-            case "Hamming": return Dsp.Hamming;
-            case "Hanning": return Dsp.Hanning;
-            default: return Dsp.Rectangular;
-        }
-    }
-
-    static Func<Complex[], ScaleTypes, double, Complex[]> ComplexWindow(string name)
-    {
-        switch (name)
-        {
-            case "Bartlett": return Dsp.Bartlett;
-            case "Blackman": return Dsp.Blackman;
-            case "Hamming": return Dsp.Hamming;
-            case "Hanning": return Dsp.Hanning;
-            default: return Dsp.Rectangular;
-        }
-    }
-
-    static Func<Waveform, Waveform> DefaultWaveformWindow(string name)
-    {
-        switch (name)
-        {
-            case "Bartlett": return Dsp.Bartlett;
-            case "Blackman": return Dsp.Blackman;
-            case "Hamming": return Dsp.Hamming;
-            case "Hanning": return Dsp.Hanning;
-            default: return Dsp.Rectangular;
-        }
+        object[] args = new object[1 + scaleAndLength.Length];
+        args[0] = data;
+        scaleAndLength.CopyTo(args, 1);
+        return (T)typeof(Dsp).GetMethod(name, Array.ConvertAll(args, a => a.GetType())).Invoke(null, args);
     }
 
     // Periodic windows of 4 points are w = {w0, w1, 1, w1}; the result is x[n]·w[n] in x's order.
@@ -83,12 +56,12 @@ public class DataAnalysisTests
     {
         double[] x = { 1, 2, 3, 4 };
         double[] expected = { w0, 2 * w1, 3, 4 * w1 };
-        Close(expected, RealWindow(name)(x, ScaleTypes.Fixed, 1.0));
+        Close(expected, Window(name, x, ScaleTypes.Fixed, 1.0));
         Close(new double[] { 1, 2, 3, 4 }, x);
-        Complex[] windowed = ComplexWindow(name)(C(1, -1, 2, -2, 3, -3, 4, -4), ScaleTypes.Fixed, 4);
+        Complex[] windowed = Window(name, C(1, -1, 2, -2, 3, -3, 4, -4), ScaleTypes.Fixed, 4.0);
         Close(expected, Real(windowed));
         Close(expected, Array.ConvertAll(windowed, v => -v.Imaginary));
-        Waveform waveform = DefaultWaveformWindow(name)(new Waveform(x, 0.5, 0.1));
+        Waveform waveform = Window(name, new Waveform(x, 0.5, 0.1));
         Close(expected, waveform.GetYData());
         Assert.Equal(0.5, waveform.StartTime);
         Assert.Equal(0.1, waveform.TimeBetweenPoints);

@@ -41,10 +41,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         /// </summary>
         internal double[,] InternalArray
         {
-            get
-            {
-                return m_array;
-            }
+            get { return m_array; }
         }
 
         /// <summary>
@@ -52,10 +49,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         /// </summary>
         public int NumRows
         {
-            get
-            {
-                return m_numRows;
-            }
+            get { return m_numRows; }
         }
 
         /// <summary>
@@ -63,10 +57,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         /// </summary>
         public int NumColumns
         {
-            get
-            {
-                return m_numColumns;
-            }
+            get { return m_numColumns; }
         }
 
         /// <summary>
@@ -74,14 +65,8 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         /// </summary>
         public double this[int rowIndex, int columnIndex]
         {
-            get
-            {
-                return m_array[rowIndex, columnIndex];
-            }
-            set
-            {
-                m_array[rowIndex, columnIndex] = value;
-            }
+            get { return m_array[rowIndex, columnIndex]; }
+            set { m_array[rowIndex, columnIndex] = value; }
         }
 
         /// <summary>
