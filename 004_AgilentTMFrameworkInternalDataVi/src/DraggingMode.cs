@@ -17,7 +17,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		SizeNSUp,
 		SizeNSDown,
 		SizeWELeft,
-		SizeWERight
+		SizeWERight,
+		NoDraggingAllowed
 	}
 	#endregion
 }

@@ -1045,7 +1045,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             }
 
             double currXMin,currXMax,currYMin,currYMax;
-            if (trace.DataSetType == DataSetType.Floatsingle)
+            if (trace.DataSetType == DataSetType.Float)
             {
                 currXMin = trace.XMinFloat;
                 currXMax = trace.XMaxFloat;
@@ -1149,7 +1149,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             XAxis.MinMaxChangedByZoom = true;
 
             double currXMin,currXMax,currYMin,currYMax;
-            if (trace.DataSetType == DataSetType.Floatsingle)
+            if (trace.DataSetType == DataSetType.Float)
             {
                 currXMin = trace.XMinFloat;
                 currXMax = trace.XMaxFloat;
@@ -1221,7 +1221,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             YAxis.MinMaxChangedByZoom = true;
             
             double currXMin,currXMax,currYMin,currYMax;
-            if (trace.DataSetType == DataSetType.Floatsingle)
+            if (trace.DataSetType == DataSetType.Float)
             {
                 currXMin = trace.XMinFloat;
                 currXMax = trace.XMaxFloat;
@@ -2287,7 +2287,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             {
                 if (trace != null && trace.Visible)
                 {
-                    if (trace.DataSetType == DataSetType.Floatsingle)
+                    if (trace.DataSetType == DataSetType.Float)
                     {
                         if (trace.XDataF != null)
                         {

@@ -1045,7 +1045,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// Gets or sets the <see cref="YTrace"/> at the specified index.
         /// </summary>
         [TypeConverter(typeof(ComponentConverter))]
-        public YTrace this[int index]
+        public new YTrace this[int index]
         {
             // The cast throws if a non-YTrace element was stored through the base list.
             get { return (YTrace)List[index]; }
@@ -1133,7 +1133,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// Gets or sets the <see cref="SpectrumTrace"/> at the specified index.
         /// </summary>
         [TypeConverter(typeof(ComponentConverter))]
-        public SpectrumTrace this[int index]
+        public new SpectrumTrace this[int index]
         {
             // The cast throws if the stored element is not a SpectrumTrace.
             get { return (SpectrumTrace)List[index]; }

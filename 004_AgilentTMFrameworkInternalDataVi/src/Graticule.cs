@@ -327,7 +327,7 @@ Color);
         /// </summary>
         private void DrawVertGrid(Graphics g, GraphBase parent, Pen pen)
         {
-            if (parent.XAxis.CoordStyle == CoordinateStyle.Linear)
+            if (parent.XAxis.CoordStyle == CoordStyle.Linear)
                 DrawVertGridLinear(g, parent, pen);
             else
                 DrawVertGridLog(g, parent, pen);
@@ -338,7 +338,7 @@ Color);
         /// </summary>
         private void DrawHorzGrid(Graphics g, GraphBase parent, Pen pen)
         {
-            if (Parent.YAxis.CoordStyle == CoordinateStyle.Linear)
+            if (Parent.YAxis.CoordStyle == CoordStyle.Linear)
                 DrawHorzGridLinear(g, parent, pen);
             else
                 DrawHorzGridLog(g, parent, pen);
@@ -349,7 +349,7 @@ Color);
         /// </summary>
         private void DrawTopHorzEdge(Graphics g, GraphBase parent, Pen pen)
         {
-            if (parent.XAxis.CoordStyle == CoordinateStyle.Linear)
+            if (parent.XAxis.CoordStyle == CoordStyle.Linear)
                 DrawXGridTopMajorTicksLinear(g, parent, pen);
             else
                 DrawXGridTopMajorTicksLog(g, parent, pen);
@@ -361,7 +361,7 @@ Color);
         /// </summary>
         private void DrawBottomHorzEdge(Graphics g, GraphBase parent, Pen pen)
         {
-            if (parent.XAxis.CoordStyle == CoordinateStyle.Linear)
+            if (parent.XAxis.CoordStyle == CoordStyle.Linear)
                 DrawXGridBottomMajorTicksLinear(g, parent, pen);
             else
                 DrawXGridBottomMajorTicksLog(g, parent, pen);
@@ -372,7 +372,7 @@ Color);
         /// </summary>
         private void DrawLeftVertEdge(Graphics g, GraphBase parent, Pen pen)
         {
-            if (parent.YAxis.CoordStyle == CoordinateStyle.Linear)
+            if (parent.YAxis.CoordStyle == CoordStyle.Linear)
                 DrawYGridLeftMajorTicksLinear(g, parent, pen);
             else
                 DrawYGridLeftMajorTicksLog(g, parent, pen);
@@ -383,7 +383,7 @@ Color);
         /// </summary>
         private void DrawRightVertEdge(Graphics g, GraphBase parent, Pen pen)
         {
-            if (parent.YAxis.CoordStyle == CoordinateStyle.Linear)
+            if (parent.YAxis.CoordStyle == CoordStyle.Linear)
                 DrawYGridRightMajorTicksLinear(g, parent, pen);
             else
                 DrawYGridRightMajorTicksLog(g, parent, pen);
@@ -438,7 +438,7 @@ Parent.XAxis.MajorTick.Spacing) - 1) * Parent.XAxis.MajorTick.Spacing;
                 this.Utility.DrawTick(g, pen, StartXPix, EndYPix, EndXPix, StartYPix);
                 xDataVal = xDataVal + Parent.XAxis.MajorTick.Spacing;
                 // Convert the value to pixel position.
-                if (Parent.XAxis.CoordStyle == CoordinateStyle.Linear)
+                if (Parent.XAxis.CoordStyle == CoordStyle.Linear)
                     StartXPix = Parent.Scaler.XDataToPix(xDataVal);
                 else
                     StartXPix =
@@ -515,7 +515,7 @@ Parent.XAxis.MajorTick.Spacing) - 1) * Parent.XAxis.MajorTick.Spacing;
                     // minors, the ticks fall at +0.25, +0.5, +0.75 and +1.0. The last one
                     // coincides with the next major value.
                     xTempVal = xTempVal + (Parent.XAxis.MajorTick.Spacing / Parent.XAxis.MinorTicksPerMajorTick) * (minor_tick_count + 1);
-                    if (Parent.XAxis.CoordStyle == CoordinateStyle.Linear)
+                    if (Parent.XAxis.CoordStyle == CoordStyle.Linear)
                         MinorStartXPix = Parent.Scaler.XDataToPix(xTempVal);
                     else
                         MinorStartXPix =
@@ -525,7 +525,7 @@ Parent.Scaler.XLogDataToPix(xTempVal);
                 }
                 xDataVal = xDataVal + Parent.XAxis.MajorTick.Spacing;
                 // Convert the value to pixel position.
-                if (Parent.XAxis.CoordStyle == CoordinateStyle.Linear)
+                if (Parent.XAxis.CoordStyle == CoordStyle.Linear)
                     StartXPix = Parent.Scaler.XDataToPix(xDataVal);
                 else
                     StartXPix =
@@ -598,7 +598,7 @@ Parent.XAxis.MajorTick.Spacing) - 1) * Parent.XAxis.MajorTick.Spacing;
                 {
                     xTempVal = xDataVal;
                     xTempVal = xTempVal + (Parent.XAxis.MajorTick.Spacing / Parent.XAxis.MinorTicksPerMajorTick) * (minor_tick_count + 1);
-                    if (Parent.XAxis.CoordStyle == CoordinateStyle.Linear)
+                    if (Parent.XAxis.CoordStyle == CoordStyle.Linear)
                         MinorStartXPix = Parent.Scaler.XDataToPix(xTempVal);
                     else
                         MinorStartXPix =
@@ -609,7 +609,7 @@ Parent.Scaler.XLogDataToPix(xTempVal);
                 }
                 xDataVal = xDataVal + Parent.XAxis.MajorTick.Spacing;
                 // Convert the value to pixel position.
-                if (Parent.XAxis.CoordStyle == CoordinateStyle.Linear)
+                if (Parent.XAxis.CoordStyle == CoordStyle.Linear)
                     StartXPix = Parent.Scaler.XDataToPix(xDataVal);
                 else
                     StartXPix =
@@ -669,7 +669,7 @@ Parent.YAxis.MajorTick.Spacing) - 1) * Parent.YAxis.MajorTick.Spacing;
 
                 yDataVal = yDataVal + Parent.YAxis.MajorTick.Spacing;
                 // Convert the value to pixel position.
-                if (Parent.YAxis.CoordStyle == CoordinateStyle.Linear)
+                if (Parent.YAxis.CoordStyle == CoordStyle.Linear)
                     StartYPix = Parent.Scaler.YDataToPix(yDataVal);
                 else
                     StartYPix =
@@ -740,7 +740,7 @@ Parent.YAxis.MajorTick.Spacing) - 1) * Parent.YAxis.MajorTick.Spacing;
                     yTempVal = yDataVal;
                     yTempVal = yTempVal + (Parent.YAxis.MajorTick.Spacing / Parent.YAxis.MinorTicksPerMajorTick) * (minor_tick_count + 1);
 
-                    if (Parent.YAxis.CoordStyle == CoordinateStyle.Linear)
+                    if (Parent.YAxis.CoordStyle == CoordStyle.Linear)
                         MinorStartYPix = Parent.Scaler.YDataToPix(yTempVal);
                     else
                         MinorStartYPix =
@@ -751,7 +751,7 @@ Parent.Scaler.YLogDataToPix(yTempVal);
                 }
                 yDataVal = yDataVal + Parent.YAxis.MajorTick.Spacing;
                 // Convert the value to pixel position.
-                if (Parent.YAxis.CoordStyle == CoordinateStyle.Linear)
+                if (Parent.YAxis.CoordStyle == CoordStyle.Linear)
                     StartYPix = Parent.Scaler.YDataToPix(yDataVal);
                 else
                     StartYPix =
@@ -824,7 +824,7 @@ Parent.YAxis.MajorTick.Spacing) - 1) * Parent.YAxis.MajorTick.Spacing;
                 {
                     yTempVal = yDataVal;
                     yTempVal = yTempVal + (Parent.YAxis.MajorTick.Spacing / Parent.YAxis.MinorTicksPerMajorTick) * (minor_tick_count + 1);
-                    if (Parent.YAxis.CoordStyle == CoordinateStyle.Linear)
+                    if (Parent.YAxis.CoordStyle == CoordStyle.Linear)
                         MinorStartYPix = Parent.Scaler.YDataToPix(yTempVal);
                     else
                         MinorStartYPix =
@@ -835,7 +835,7 @@ Parent.Scaler.YLogDataToPix(yTempVal);
                 }
                 yDataVal = yDataVal + Parent.YAxis.MajorTick.Spacing;
                 // Convert the value to pixel position.
-                if (Parent.YAxis.CoordStyle == CoordinateStyle.Linear)
+                if (Parent.YAxis.CoordStyle == CoordStyle.Linear)
                     StartYPix = Parent.Scaler.YDataToPix(yDataVal);
                 else
                     StartYPix =

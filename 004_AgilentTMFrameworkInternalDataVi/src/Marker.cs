@@ -509,7 +509,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						&& this.ParentTrace.ReadyToPlot )
 						m_pointIndex = this.ParentTrace.PointCount - 1;
 	
-					if( this.ParentTrace.DataSetType == DataSetType.SingleDataSet )
+					if( this.ParentTrace.DataSetType == DataSetType.Float )
 					{
 						if(this.ParentTrace.XDataF != null && this.ParentTrace.YDataF != null )
 						{

@@ -348,7 +348,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                         // For 2. 1st calculate before Tick space is setted in, then setted in 
                         // (autoMagic lower Tick space to make Tick space more user friendly)
                         if (m_parent.XAxis != null 
-                            && m_parent.XAxis.CoordStyle == CoordinateStyle.Default)
+                            && m_parent.XAxis.CoordStyle == CoordStyle.Linear)
                         {
                             // sp is the axis value spanned by one pixel; sp1 is the smallest major
                             // spacing that still leaves two pixels per minor tick. With 5 minor
@@ -430,7 +430,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                             }
                         }
                         if (m_parent.YAxis != null 
-                            && m_parent.YAxis.CoordStyle == CoordinateStyle.Default)
+                            && m_parent.YAxis.CoordStyle == CoordStyle.Linear)
                         {
                             // Same sequence for the Y axis, but sp1 is rounded only inside the
                             // spacing-out branch, so the restore test that follows compares

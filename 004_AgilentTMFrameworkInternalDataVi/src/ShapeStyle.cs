@@ -18,7 +18,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		DownHome,
 		Splat,
 		Circle,
-		Star
+		Star,
+		None
 	}
 	#endregion
 }

@@ -1,5 +1,4 @@
 using System;
-using WfnMath;
 
 namespace Agilent.TMFrameworkInternal.DataVisualization
 {

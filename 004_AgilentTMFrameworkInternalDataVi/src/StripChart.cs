@@ -5,7 +5,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Agilent.TMFrameworkInternal.DataVisualization.ScrollBarInternal;
 
 namespace Agilent.TMFrameworkInternal.DataVisualization
 {
@@ -500,7 +499,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             // Set lastMarker to mouse covered marker
             // Cache the disabled marker in MouseCoveredMarker
             if (this.MouseMode == MouseMode.EnableAll 
-                || this.MouseMode == MouseMode.DisableNone)
+                || this.MouseMode == MouseMode.MoveMarker)
             {
                 Marker marker = this.MouseCoveredMarker;
                 if (marker != null)

@@ -437,13 +437,13 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			{
 				int xPix;
 				// Each axis picks a linear or log pixel mapping on its own.
-				if ( m_parentTrace.Parent.XAxis.CoordStyle == CoordinateStyle.Cartesian )
+				if ( m_parentTrace.Parent.XAxis.CoordStyle == CoordStyle.Linear )
 					xPix = m_parentTrace.Parent.Scaler.XDataToPix(m_parentTrace.XDataD[index]);	// no log scale
 				else
 					xPix = m_parentTrace.Parent.Scaler.XLogDataToPix(m_parentTrace.XDataD[index]);
 
 				int yPix;
-				if ( m_parentTrace.Parent.YAxis.CoordStyle == CoordinateStyle.Cartesian )
+				if ( m_parentTrace.Parent.YAxis.CoordStyle == CoordStyle.Linear )
 					yPix = m_parentTrace.Parent.Scaler.YDataToPix(m_parentTrace.YDataD[index]);	// no log scale
 				else
 					yPix = m_parentTrace.Parent.Scaler.YLogDataToPix(m_parentTrace.YDataD[index]);

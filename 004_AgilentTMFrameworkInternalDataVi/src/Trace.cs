@@ -742,7 +742,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			{
 				// Linear axes scale against this trace's own axis range rather than the graph's,
 				// so each trace can keep its own view; log axes use the scaler's range only.
-				if (parent.XAxis.CoordStyle == CoordinateStyle.Linear) 
+				if (parent.XAxis.CoordStyle == CoordStyle.Linear) 
 				{
 					xTemp = parent.Scaler.XDataFToPix(xData[loop], this.XAxisMin, XAxisMax);
 				}
@@ -750,7 +750,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				{
 					xTemp = parent.Scaler.XLogDataToPix(xData[loop]);
 				}
-				if (parent.YAxis.CoordStyle == CoordinateStyle.Linear) 
+				if (parent.YAxis.CoordStyle == CoordStyle.Linear) 
 				{
 					yTemp = parent.Scaler.YDataFToPix(yData[loop], YAxisMin,YAxisMax);
 				}
@@ -788,7 +788,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 			for (int loop = 0; loop < lengthMax; loop++)
 			{
-				if (parent.XAxis.CoordStyle == CoordinateStyle.Linear) 
+				if (parent.XAxis.CoordStyle == CoordStyle.Linear) 
 				{
                     xTemp = parent.Scaler.XDataToPix(xData[loop], this.XAxisMin, XAxisMax);
 				}
@@ -796,7 +796,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				{
 					xTemp = parent.Scaler.XLogDataToPix(xData[loop]);
 				}
-				if (parent.YAxis.CoordStyle == CoordinateStyle.Linear) 
+				if (parent.YAxis.CoordStyle == CoordStyle.Linear) 
 				{
                     yTemp = parent.Scaler.YDataToPix(yData[loop], YAxisMin, YAxisMax);
 				}
@@ -1229,7 +1229,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             int ExDisplayLen = 20;
 
-            if (shapeSize == ShapeSize.Bigger)
+            if (shapeSize == ShapeSize.Large)
             {
                 ExDisplayLen = 20;
             }

@@ -29,6 +29,17 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			m_parent = parentControl;
 		}
 
+		/// <summary>
+		/// Represents the trace at the specified index.
+		/// </summary>
+		public Trace this[int index]
+		{
+			get
+			{
+				return (Trace)List[index];
+			}
+		}
+
 		internal GraphBase Parent
 		{
 			get

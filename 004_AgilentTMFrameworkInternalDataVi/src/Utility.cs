@@ -878,7 +878,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 		// indexer
 		[TypeConverter(typeof(ComponentConverter))]
-		public XYTrace this[int index]
+		public new XYTrace this[int index]
 		{
 			// The cast throws InvalidCastException if a non-XYTrace was stored through the untyped
 			// list.

@@ -22,7 +22,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		/// Represents the trace at the specified index.
 		/// </summary>
 		[TypeConverterAttribute(typeof(ComponentConverter))]
-		public WaveformTrace this[int index]
+		public new WaveformTrace this[int index]
 		{
 			// Throws InvalidCastException if the slot holds a Trace of another type.
 			get
