@@ -938,7 +938,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			// The thresholds compare frac with log10 of 1-2-5 steps. Negative thresholds such as
 			// log10(0.2) handle inputs below 1, where frac is negative.
 			switch (Direction) {
-				case -1: // Ceil
+				case 1: // Floor
 					// The tolerance of 1e-12 stops rounding noise from pushing a value that is
 					// already on a 1-2-5 step up or down one step.
 					frac = frac + tol;
@@ -976,11 +976,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						l = Math.Pow(10, exp) * 10;
 					}
 					break;
-				case 1: // Floor
+				case -1: // Ceil
 					frac = frac - tol;
-					// Example for Floor: 37 gives frac ≈ 0.568, which is above log10(2) but not
-					// log10(5), so the result is 50. Despite the name, this case can return a
-					// value above the input.
+					// Example for Ceil: 37 gives frac ≈ 0.568, which is above log10(2) but not
+					// log10(5), so the result is 50.
 					if (frac > Math.Log10(5)) {
 						l = Math.Pow(10, exp) * 10;
 					} else if (frac > Math.Log10(2)) {

@@ -89,7 +89,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								else	// Y axis Caption is vertical
 								{
 									offset = 78-this.Parent.MarginLeft;
-									this.Parent.MarginLeft = this.Parent.MarginLeft + 78 + offset;
+									this.Parent.MarginLeft = this.Parent.MarginLeft + 70 + offset;
 								}								
 							}
 							else	// visible == false
