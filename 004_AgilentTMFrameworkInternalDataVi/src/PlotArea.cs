@@ -552,7 +552,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             // The outset alignment draws thicker borders outward from the rectangle edge, so they
             // do not cover the filled interior.
-            Pen p = new Pen(parent.ForeColor,this.Border.Thickness);
+            Pen p = new Pen(this.Border.Color, this.Border.Thickness);
             p.Alignment = PenAlignment.Outset;
             Pen pBlack = new Pen(Color.Silver);
             try

@@ -168,7 +168,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				// Y is set only when the parent is a magnitude or phase graph. Under any other
 				// parent Y keeps the zero from the new array.
 				if ( (this.ParentMag != null) && (this.ParentMag.GraphType == GraphType.MagnitudeSpectrumGraph) )
-					YDataD[i] = complexData[i].GetMagnitude();
+					YDataD[i] = 20 * Math.Log10(complexData[i].GetMagnitude());
 				if ( (this.ParentPhase != null) && (this.ParentPhase.GraphType == GraphType.PhaseSpectrumGraph) )
 					YDataD[i] = complexData[i].GetPhase();													
 
