@@ -209,6 +209,20 @@ public class GraphTests
             Assert.Equal(10, graph.XAxis.MajorTickSpacing, 9);
     }
 
+    // An XY graph with one trace and the fixed ranges 0..xMax and 0..yMax.
+    static XYGraph FixedXYGraph(double xMax, double yMax)
+    {
+        XYGraph graph = new XYGraph();
+        graph.Traces.Add(new XYTrace());
+        graph.XAxis.AutomaticScaling = false;
+        graph.YAxis.AutomaticScaling = false;
+        graph.XAxis.MinValue = 0;
+        graph.XAxis.MaxValue = xMax;
+        graph.YAxis.MinValue = 0;
+        graph.YAxis.MaxValue = yMax;
+        return graph;
+    }
+
     [Theory]
     [InlineData("none")]
     [InlineData("x")]
@@ -216,14 +230,7 @@ public class GraphTests
     [InlineData("xy")]
     public void FixedRangesHoldUntilAutoscaled(string autoscale)
     {
-        XYGraph graph = new XYGraph();
-        graph.Traces.Add(new XYTrace());
-        graph.XAxis.AutomaticScaling = false;
-        graph.YAxis.AutomaticScaling = false;
-        graph.XAxis.MinValue = 0;
-        graph.XAxis.MaxValue = 40;
-        graph.YAxis.MinValue = 0;
-        graph.YAxis.MaxValue = 80;
+        XYGraph graph = FixedXYGraph(40, 80);
         graph.PlotDefaultTrace(new double[] { 10, 20 }, new double[] { 20, 40 });
         if (autoscale == "x") graph.AutoScaleX();
         if (autoscale == "y") graph.AutoScaleY();
@@ -257,14 +264,7 @@ public class GraphTests
     [InlineData(GridStyle.None, false, false)]
     public void GridLinesFollowTheMajorTickSpacing(GridStyle style, bool vertical, bool horizontal)
     {
-        XYGraph graph = new XYGraph();
-        graph.Traces.Add(new XYTrace());
-        graph.XAxis.AutomaticScaling = false;
-        graph.YAxis.AutomaticScaling = false;
-        graph.XAxis.MaxValue = 100;
-        graph.XAxis.MinValue = 0;
-        graph.YAxis.MaxValue = 100;
-        graph.YAxis.MinValue = 0;
+        XYGraph graph = FixedXYGraph(100, 100);
         graph.XAxis.MajorTickSpacing = 20;
         graph.YAxis.MajorTickSpacing = 20;
         graph.Graticule.GridStyle = style;

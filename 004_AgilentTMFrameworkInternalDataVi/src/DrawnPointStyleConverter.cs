@@ -8,28 +8,20 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 {
 	/// <summary>
 	/// Lets the forms designer show a drawn point style as text and write it into generated code
-	/// as a constructor call.
+	/// as a constructor call; the rest is the Shape converter's.
 	/// </summary>
-	internal class DrawnPointStyleConverter : TypeConverter
+	internal class DrawnPointStyleConverter : ShapeConverter
 	{
-		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
-		{
-			if (destinationType == typeof(string) || destinationType == typeof(InstanceDescriptor))
-				return true;
-			else
-				return base.CanConvertTo(context, destinationType);
-		}
-
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 		{
-			if (destinationType == typeof(string))
+			DrawnPointStyle style = value as DrawnPointStyle;
+			if (style != null && destinationType == typeof(string))
 			{
-				DrawnPointStyle style = (DrawnPointStyle)value;
 				return string.Format("DrawnPointStyle: {0},{1},{2}, {3}, {4}",
 					style.Type.ToString(), style.Size.ToString(), style.Color.ToString(),
 					style.Visible.ToString(), style.DataPointsPerDrawnPoint);
 			}
-			else if (destinationType == typeof(InstanceDescriptor))
+			else if (style != null && destinationType == typeof(InstanceDescriptor))
 			{
 				// The types and values follow the DrawnPointStyle constructor in order.
 				Type[] types = new Type[]
@@ -38,22 +30,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 					typeof(float), typeof(bool), typeof(int)
 				};
 				ConstructorInfo constructorInfo = typeof(DrawnPointStyle).GetConstructor(types);
-				DrawnPointStyle style = (DrawnPointStyle)value;
 				return new InstanceDescriptor(constructorInfo,
 					new object[] { style.Color, style.Type, style.Size, style.LineThickness,
 									 style.Visible, style.DataPointsPerDrawnPoint });
 			}
 			return base.ConvertTo(context, culture, value, destinationType);
-		}
-
-		public override bool GetPropertiesSupported(ITypeDescriptorContext context)
-		{
-			return true;
-		}
-
-		public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
-		{
-			return TypeDescriptor.GetProperties(value, attributes);
 		}
 	}
 }

@@ -7,27 +7,24 @@ using System.Reflection;
 namespace Agilent.TMFrameworkInternal.DataVisualization
 {
 	/// <summary>
-	/// Lets the forms designer show a fill bar as text and write it into generated code as a
-	/// constructor call.
+	/// Lets the forms designer show a fill bar as text, expand it into its properties and write it
+	/// into generated code as a constructor call.
 	/// </summary>
-	internal class FillBarConverter : TypeConverter
+	internal class FillBarConverter : ExpandableObjectConverter
 	{
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
 		{
-			if (destinationType == typeof(string) || destinationType == typeof(InstanceDescriptor))
-				return true;
-			else
-				return base.CanConvertTo(context, destinationType);
+			return destinationType == typeof(InstanceDescriptor) || base.CanConvertTo(context, destinationType);
 		}
 
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 		{
-			if (destinationType == typeof(string))
+			FillBar bar = value as FillBar;
+			if (bar != null && destinationType == typeof(string))
 			{
-				FillBar bar = (FillBar)value;
 				return string.Format("FillBar: {0},{1},{2}", bar.Color.ToString(), bar.Width, bar.Visible.ToString());
 			}
-			else if (destinationType == typeof(InstanceDescriptor))
+			else if (bar != null && destinationType == typeof(InstanceDescriptor))
 			{
 				// The types and values follow the public FillBar constructor in order.
 				Type[] types = new Type[]
@@ -36,22 +33,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 					typeof(double), typeof(int), typeof(bool)
 				};
 				ConstructorInfo constructorInfo = typeof(FillBar).GetConstructor(types);
-				FillBar bar = (FillBar)value;
 				return new InstanceDescriptor(constructorInfo,
 					new object[] { bar.Color, bar.Width, bar.Border, bar.Visible,
 									 bar.YBaseLine, bar.DataPointsPerBar, bar.ColorSetByUser });
 			}
 			return base.ConvertTo(context, culture, value, destinationType);
-		}
-
-		public override bool GetPropertiesSupported(ITypeDescriptorContext context)
-		{
-			return true;
-		}
-
-		public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
-		{
-			return TypeDescriptor.GetProperties(value, attributes);
 		}
 	}
 }

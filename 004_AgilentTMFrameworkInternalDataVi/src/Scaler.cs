@@ -63,38 +63,32 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 		internal int XDataToPix(double value, double min, double max)
 		{
-			int minPix = m_parent.XAxis.GetMinPix(m_parent);
-			int maxPix = m_parent.XAxis.GetMaxPix(m_parent);
-			return Truncate(minPix + (value - min) * (maxPix - minPix) / (max - min), true);
+			return DataToPix(value, min, max, m_parent.XAxis);
 		}
 
 		internal int XDataFToPix(float value, double min, double max)
 		{
-			return XDataToPix((double)value, min, max);
+			return DataToPix(value, min, max, m_parent.XAxis);
 		}
 
 		internal int XLogDataToPix(double value)
 		{
-			return XDataToPix(Log(value), Log(m_parent.XAxis.MinValue), Log(m_parent.XAxis.MaxValue));
+			return DataToPix(Log(value), Log(m_parent.XAxis.MinValue), Log(m_parent.XAxis.MaxValue), m_parent.XAxis);
 		}
 
 		internal double XPixToData(int pix)
 		{
-			return PixToData(pix, m_parent.XAxis.MinValue, m_parent.XAxis.MaxValue, true);
+			return PixToData(pix, m_parent.XAxis.MinValue, m_parent.XAxis.MaxValue, m_parent.XAxis);
 		}
 
 		internal double XPixToLogData(int pix)
 		{
-			return Math.Pow(10, PixToData(pix, Log(m_parent.XAxis.MinValue), Log(m_parent.XAxis.MaxValue), true));
+			return Math.Pow(10, PixToData(pix, Log(m_parent.XAxis.MinValue), Log(m_parent.XAxis.MaxValue), m_parent.XAxis));
 		}
 
-		/// <summary>
-		/// The data width of the given number of pixels; negative pixels give a negative width.
-		/// </summary>
 		internal double XPixToXDelta(int pixels)
 		{
-			return pixels * (m_parent.XAxis.MaxValue - m_parent.XAxis.MinValue)
-				/ (m_parent.XAxis.GetMaxPix(m_parent) - m_parent.XAxis.GetMinPix(m_parent));
+			return PixToDelta(pixels, m_parent.XAxis);
 		}
 		#endregion
 
@@ -106,49 +100,57 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 		internal int YDataToPix(double value, double min, double max)
 		{
-			int minPix = m_parent.YAxis.GetMinPix(m_parent);
-			int maxPix = m_parent.YAxis.GetMaxPix(m_parent);
-			return Truncate(maxPix - (value - min) * (maxPix - minPix) / (max - min), false);
+			return DataToPix(value, min, max, m_parent.YAxis);
 		}
 
 		internal int YDataFToPix(float value, double min, double max)
 		{
-			return YDataToPix((double)value, min, max);
+			return DataToPix(value, min, max, m_parent.YAxis);
 		}
 
 		internal int YLogDataToPix(double value)
 		{
-			return YDataToPix(Log(value), Log(m_parent.YAxis.MinValue), Log(m_parent.YAxis.MaxValue));
+			return DataToPix(Log(value), Log(m_parent.YAxis.MinValue), Log(m_parent.YAxis.MaxValue), m_parent.YAxis);
 		}
 
 		internal double YPixToData(int pix)
 		{
-			return PixToData(pix, m_parent.YAxis.MinValue, m_parent.YAxis.MaxValue, false);
+			return PixToData(pix, m_parent.YAxis.MinValue, m_parent.YAxis.MaxValue, m_parent.YAxis);
 		}
 
 		internal double YPixToLogData(int pix)
 		{
-			return Math.Pow(10, PixToData(pix, Log(m_parent.YAxis.MinValue), Log(m_parent.YAxis.MaxValue), false));
+			return Math.Pow(10, PixToData(pix, Log(m_parent.YAxis.MinValue), Log(m_parent.YAxis.MaxValue), m_parent.YAxis));
 		}
 
-		/// <summary>
-		/// The data height of the given number of pixels, positive for positive pixels.
-		/// </summary>
 		internal double YPixToYDelta(int pixels)
 		{
-			return pixels * (m_parent.YAxis.MaxValue - m_parent.YAxis.MinValue)
-				/ (m_parent.YAxis.GetMaxPix(m_parent) - m_parent.YAxis.GetMinPix(m_parent));
+			return PixToDelta(pixels, m_parent.YAxis);
 		}
 		#endregion
 
-		private double PixToData(int pix, double min, double max, bool isX)
+		private int DataToPix(double value, double min, double max, Axis axis)
 		{
-			Axis axis = isX ? (Axis)m_parent.XAxis : (Axis)m_parent.YAxis;
 			int minPix = axis.GetMinPix(m_parent);
 			int maxPix = axis.GetMaxPix(m_parent);
-			if (isX)
-				return min + (pix - minPix) * (max - min) / (maxPix - minPix);
-			return min + (maxPix - pix) * (max - min) / (maxPix - minPix);
+			double offset = (value - min) * (maxPix - minPix) / (max - min);
+			return Truncate(axis.IsAxisX ? minPix + offset : maxPix - offset, axis.IsAxisX);
+		}
+
+		private double PixToData(int pix, double min, double max, Axis axis)
+		{
+			int minPix = axis.GetMinPix(m_parent);
+			int maxPix = axis.GetMaxPix(m_parent);
+			return min + (axis.IsAxisX ? pix - minPix : maxPix - pix) * (max - min) / (maxPix - minPix);
+		}
+
+		/// <summary>
+		/// The data width of the given number of pixels, positive for positive pixels on both
+		/// axes.
+		/// </summary>
+		private double PixToDelta(int pixels, Axis axis)
+		{
+			return pixels * (axis.MaxValue - axis.MinValue) / (axis.GetMaxPix(m_parent) - axis.GetMinPix(m_parent));
 		}
 
 		/// <summary>
