@@ -15,7 +15,7 @@ namespace MimeRex
     [ComImport()]
     [ComSourceInterfaces("MimeRex._IApplicationEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
-    public class ApplicationClass : IApplication, Application, _IApplicationEvents_Event
+    public partial class ApplicationClass : IApplication, Application, _IApplicationEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
@@ -56,7 +56,7 @@ namespace MimeRex
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(9)]
-        public virtual extern void Quit();
+        extern void IApplication.Quit();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(10)]

@@ -172,7 +172,7 @@ internal sealed partial class _IApplicationEvents_EventProvider : _IApplicationE
 
 	public void Dispose()
 	{
-		this.Finalize();
+		typeof(_IApplicationEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(this, null);
 		GC.SuppressFinalize(this);
 	}
 }
