@@ -573,7 +573,7 @@ namespace GallaRel
         public void Dispose()
         {
             // Runs the same cleanup as finalization right away.
-            this.Finalize();
+            typeof(_INetworkAnalyzerEvents_EventProvider).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null).Invoke(this, null);
             // Once cleanup has run, the garbage collector no longer calls the finalizer for this
             // instance.
             System.GC.SuppressFinalize(this);
