@@ -1602,8 +1602,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 }
                 // The maximum extent only grows during a drag, so a box that shrinks still gets
                 // its earlier larger area repainted.
-                m_mouseMoveXPixMax = Math.Max(m_mouseMoveXPixMax, m_mouseDownXPix);
-                m_mouseMoveYPixMax = Math.Max(m_mouseMoveYPixMax, m_mouseDownYPix);
+                m_mouseMoveXPixMax = Math.Max(m_mouseMoveXPixMax, m_mouseMoveXPix);
+                m_mouseMoveYPixMax = Math.Max(m_mouseMoveYPixMax, m_mouseMoveYPix);
 
                 if (!IsInPlotArea(m_mouseMoveXPixMax, m_mouseMoveYPixMax))
                 {
@@ -1698,8 +1698,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 {
                     Cursor = Cursors.Default;
                 }
-                m_mouseMoveXPixMax = Math.Max(m_mouseMoveXPixMax, m_mouseDownXPix);
-                m_mouseMoveYPixMax = Math.Max(m_mouseMoveYPixMax, m_mouseDownYPix);
+                m_mouseMoveXPixMax = Math.Max(m_mouseMoveXPixMax, m_mouseMoveXPix);
+                m_mouseMoveYPixMax = Math.Max(m_mouseMoveYPixMax, m_mouseMoveYPix);
 
                 if (!IsInPlotArea(m_mouseMoveXPixMax, m_mouseMoveYPixMax))
                 {
@@ -2433,7 +2433,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             }
             catch (Exception ex)
             {
-                MessageBox.Show("An error occurred while printing", ex.ToString());
+                MessageBox.Show(ex.ToString(), "An error occurred while printing");
             }
         }
         internal virtual void OnPrintPage(Object sender, PrintPageEventArgs ev)
