@@ -1584,6 +1584,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             m_mouseMoveXPix = e.X;
             m_mouseMoveYPix = e.Y;
+            // While an edge pressed in OnMouseDown is dragged, the control follows the mouse.
+            if (IsSizing)
+                ResizeAtEdgeOnDragging(e.X, e.Y);
 
             if (Cursor == Cursors.Hand)
             {
