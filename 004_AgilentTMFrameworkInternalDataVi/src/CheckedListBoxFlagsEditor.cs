@@ -32,6 +32,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 			//OK suppose we are in a DropDown, first create our CheckedListbox
 			m_checkedListBox = new CheckedListBox();
+			m_handleLostfocus = false;
 
 			//setting borderstyle to fixed single seems to create a better appearance
 			m_checkedListBox.BorderStyle = BorderStyle.FixedSingle;
@@ -110,12 +111,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 		private void OnMouseDown(Object sender,MouseEventArgs e)
 		{
-			// m_handleLostfocus is never reset, so after the first valid click this handler does
-			// nothing more for the life of this editor.
+			// Only the first valid click of an edit hooks LostFocus; EditValue clears the flag.
 			if(m_handleLostfocus == false)
 			{
 				//in this event we'll check if the point clicked was in the CheckedListBox
-				if(m_checkedListBox.ClientRectangle.Contains(m_checkedListBox.PointToClient(new Point(e.X,e.Y))))
+				if(m_checkedListBox.ClientRectangle.Contains(e.X,e.Y))
 				{
 					//if it was it was a valid click, so setup to catch LostFocus next
 					m_checkedListBox.LostFocus +=  new EventHandler(ValueChanged);
