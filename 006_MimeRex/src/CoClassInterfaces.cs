@@ -1,5 +1,6 @@
 namespace MimeRex
 {
+    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
     /// <summary>
@@ -35,13 +36,16 @@ namespace MimeRex
     }
 
     /// <summary>
-    /// The events of the source interface; as on any ComImport class, the runtime supplies their
-    /// accessors, which hand each handler to _IApplicationEvents_EventProvider.
+    /// The events of the source interface; like the class's other extern members, their accessors
+    /// are internal calls that the runtime forwards to COM, handing each handler to
+    /// _IApplicationEvents_EventProvider.
     /// </summary>
     public partial class ApplicationClass
     {
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern event _IApplicationEvents_QuitEventHandler Quit;
 
+        [method: MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern event _IApplicationEvents_MeasureCompletedEventHandler MeasureCompleted;
     }
 }
