@@ -153,6 +153,11 @@ public class InteractionTests : IDisposable
         graph.MarginTop = 80;
         graph.MarkerDisplay.Visible = true;
         graph.MarkerDisplay.TerseMode = terse;
+        // Hidden and shown again, the display takes back its margin and its height.
+        int margin = graph.MarginTop, height = graph.MarkerDisplay.Size.Height;
+        graph.MarkerDisplay.Visible = false;
+        graph.MarkerDisplay.Visible = true;
+        Assert.Equal(new[] { margin, height }, new[] { graph.MarginTop, graph.MarkerDisplay.Size.Height });
 
         // The Y readouts end at the display's right edge. Per pixel row: where text begins there,
         // or 0; the rows of text are the marker's, its delta's and the delta marker's.
@@ -323,20 +328,29 @@ public class InteractionTests : IDisposable
     [InlineData(1, 0, 30, 0, "SizeWE")]
     [InlineData(0, 1, 0, 20, "SizeNS")]
     [InlineData(1, 1, 30, 20, "SizeNWSE")]
-    public void DraggingAnEdgeResizesTheGraph(int right, int bottom, int dx, int dy, string cursor)
+    [InlineData(-1, -1, -20, -20, "SizeNWSE", 2)]
+    public void DraggingAnEdgeResizesTheGraph(int right, int bottom, int dx, int dy, string cursor, int moves = 1)
     {
-        Size size = graph.Size, plot = graph.PlotArea.Size;
-        Point edge = new Point(right == 1 ? size.Width - 1 : size.Width / 2, bottom == 1 ? size.Height - 1 : size.Height / 2);
+        Size size = graph.Size, plot = graph.PlotArea.Size, grow = new Size(right * dx, bottom * dy);
+        Point location = graph.Location;
+        Point edge = new Point(right == 1 ? size.Width - 1 : right == 0 ? size.Width / 2 : 1, bottom == 1 ? size.Height - 1 : bottom == 0 ? size.Height / 2 : 1);
         Mouse("OnMouseMove", edge, MouseButtons.None);
         Mouse("OnMouseDown", edge);
         Assert.Equal(typeof(Cursors).GetProperty(cursor).GetValue(null), graph.Cursor);
-        Mouse("OnMouseMove", edge + new Size(dx, dy));
-        Mouse("OnMouseUp", edge + new Size(dx, dy));
-        Assert.Equal(size + new Size(dx, dy), graph.Size);
-        Assert.Equal(plot + new Size(dx, dy), graph.PlotArea.Size);
+        // The mouse moves evenly on the screen; the control's own coordinates follow its moves.
+        Point to = edge;
+        for (int i = 1; i <= moves; i++)
+        {
+            to = edge + new Size(dx * i / moves - (graph.Location.X - location.X), dy * i / moves - (graph.Location.Y - location.Y));
+            Mouse("OnMouseMove", to);
+        }
+        Mouse("OnMouseUp", to);
+        Assert.Equal(size + grow, graph.Size);
+        Assert.Equal(plot + grow, graph.PlotArea.Size);
+        Assert.Equal(right < 0 ? location + new Size(dx, dy) : location, graph.Location);
         // Later moves without a button leave the size alone.
         Mouse("OnMouseMove", edge, MouseButtons.None);
-        Assert.Equal(size + new Size(dx, dy), graph.Size);
+        Assert.Equal(size + grow, graph.Size);
     }
 
     [Theory]

@@ -2934,7 +2934,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         internal void ResizeAtEdgeOnDragging(Int32 x, Int32 y)
         {
             // Offsets are taken in screen coordinates, because moving the control during a NW
-            // resize moves its client origin.
+            // resize moves its client origin; there the shift is the one since the previous move.
             Point newPixel = this.PointToScreen(new Point(x, y));
             Point origPixel = this.PointToScreen(new Point(m_mouseDownXPix, m_mouseDownYPix));
             int X_Shift = newPixel.X - origPixel.X;
@@ -2954,7 +2954,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             else if (DraggingMode == DraggingMode.SizeNW)
             {
                 Location = new Point(Location.X + X_Shift, Location.Y + Y_Shift);
-                Size = new Size(m_clientWidthOnMouseDown - X_Shift, m_clientHeightOnMouseDown - Y_Shift);
+                Size = new Size(Size.Width - X_Shift, Size.Height - Y_Shift);
             }
         }
         private bool IsMouseDownLeftEdge(int x, int y)

@@ -462,14 +462,15 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                             // user sets the MarkerDisplay above the PlotArea
                             if (!base.Visible) // hide
                             {
-                                // Adjust Marker Display location
-                                this.Parent.MarginTop = this.Parent.MarginTop - this.Size.Height;
-                                // Recover graph historical plot area
-                                this.Parent.Size = new Size(this.Parent.Size.Width, this.Parent.Size.Height - Size.Height);
-                                // The height is saved before it is zeroed. The show branch grows
-                                // the margin and the parent by this saved value, so hide and show
-                                // must alternate for the sizes to return to where they were.
+                                // The height is saved before it is zeroed (the margin change
+                                // below shrinks the panel). The show branch grows the margin and
+                                // the parent by this saved value, so hide and show must alternate
+                                // for the sizes to return to where they were.
                                 this.SizeHeightSaved = this.Size.Height;
+                                // Adjust Marker Display location
+                                this.Parent.MarginTop = this.Parent.MarginTop - this.SizeHeightSaved;
+                                // Recover graph historical plot area
+                                this.Parent.Size = new Size(this.Parent.Size.Width, this.Parent.Size.Height - this.SizeHeightSaved);
                                 // A hidden panel above the plot is given zero height, so it takes
                                 // up no vertical space in the parent.
                                 this.Size = new Size( this.Size.Width, 0);
