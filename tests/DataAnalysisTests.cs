@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Agilent.TMFrameworkInternal;
 using Agilent.TMFrameworkInternal.DataAnalysis;
 using Xunit;
@@ -379,6 +380,7 @@ public class DataAnalysisTests
         Assert.True(M(2, 0.5, 0, 0, 0.5, 1, 0, 1.5, 0) == a / 2.0);
         Assert.True(M(2, -1, 0, 0, -1, -2, 0, -3, 0) == -a);
         Assert.True(M(2, 1, 0, 2, 0, 0, 1, 3, 0) == a.Transpose());
+        Assert.Contains(M(2, 1, 0, 0, 1, 2, 0, 3, 0), new HashSet<ComplexMatrix> { a });
         Assert.Throws<ArgumentException>(() => a * M(1, 1, 0, 1, 0));
         Assert.Throws<ArgumentException>(() => a + M(1, 1, 0, 1, 0));
     }

@@ -916,7 +916,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             // Matrix division means multiplying by the inverse of the divisor, so the divisor must
             // be square; Inverse throws if it is not square or if it is singular or nearly
             // singular.
-            if (m_numRows != matrix.NumRows || m_numColumns != matrix.NumColumns)
+            if (m_numColumns != matrix.NumRows)
             {
                 message = string.Format(ResMgr.GetString("ArgEx_MatrixDimensions"));
                 throw new ArgumentException(message);
@@ -1304,10 +1304,14 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         /// <returns>A 32-bit signed integer hash code for the source matrix.</returns>
         public override int GetHashCode()
         {
-            // The hash mixes the array reference with the dimensions, so two matrices holding
-            // equal values in different arrays usually hash differently even though Equals calls
-            // them equal.
-            return this.m_array.GetHashCode() ^ this.m_numRows.GetHashCode() ^ this.m_numColumns.GetHashCode();
+            // The hash mixes the element values with the dimensions, so matrices that Equals calls
+            // equal hash alike.
+            int hash = this.m_numRows.GetHashCode() ^ this.m_numColumns.GetHashCode();
+            foreach (Complex value in this.m_array)
+            {
+                hash = hash * 31 + value.GetHashCode();
+            }
+            return hash;
         }
 
         private class LUFactorization
