@@ -92,6 +92,27 @@ public class GraphTests
         AssertRange(graph.XAxis, 0, 10);
         AssertRange(graph.YAxis, -3, 7);
         AssertDiagonal(graph);
+
+        // An overlay sums the sources' current data: [10, 20] + [1, 2, 3] = [11, 22, 3].
+        YTrace source = new YTrace(), other = new YTrace();
+        source.SetData(new double[] { 1, 2, 3, 4 });
+        source.SetData(new float[] { 10, 20 });
+        other.SetData(new float[] { 1, 2, 3 });
+        graph.Traces[0].SetDataFromOverlay(source, other);
+        graph.PlotAll();
+        AssertRange(graph.YAxis, 3, 22);
+    }
+
+    // Delta = trace - reference, in a new array, past the shorter trace the longer one's value.
+    [Fact]
+    public void DeltaArraysSubtractTheReferenceTrace()
+    {
+        WaveformTrace trace = new WaveformTrace(), reference = new WaveformTrace();
+        reference.SetData(new double[] { 1, 2, 3 }, 0.0, 2.0);
+        Assert.Equal(new double[] { -1, -2, -3 }, trace.GetDeltaYArray(reference));
+        Assert.Equal(new double[] { 0, -1, -2 }, trace.GetDeltaXArray(reference));
+        trace.SetData(new double[] { 5, 5 }, 0.0, 1.0);
+        Assert.Equal(new double[] { 4, 3, -3 }, trace.GetDeltaYArray(reference));
     }
 
     [Theory]

@@ -248,6 +248,21 @@ public class InteractionTests : IDisposable
         AssertRange(graph.YAxis, 0, 10);
     }
 
+    // Undo after a Z wheel zoom and then a Y one goes back to the Z zoom on both axes.
+    [Fact]
+    public void UndoZoomAfterTwoWheelZoomsGoesBackOneStep()
+    {
+        foreach (Keys key in new[] { Keys.Z, Keys.Y, Keys.Y })
+        {
+            Raise("OnKeyDown", new KeyEventArgs(key));
+            Mouse("OnMouseWheel", Pix(5, 5), MouseButtons.None, 120);
+            Raise("OnKeyUp", new KeyEventArgs(key));
+        }
+        Item(2).PerformClick();
+        AssertRange(graph.XAxis, 5 - 5 / 1.01, 5 + 5 / 1.01);
+        AssertRange(graph.YAxis, 5 - 5 / 1.01, 5 + 5 / 1.01);
+    }
+
     [Theory]
     [InlineData(new[] { 0, 0 }, 0, 10, 0, 10)]
     [InlineData(new[] { 0, 1 }, 0, 10, 2, 4)]

@@ -3499,10 +3499,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 }
             }
 
-            // Only the X stack is pushed here although the Y zoom factor may have changed too, so
-            // the two stacks can end up with different depths; UndoZooming checks each stack's
-            // count on its own for that reason.
-            PushXMinMaxValue(this);
+            // Both stacks are pushed, as either zoom factor may have changed.
+            PushXYMinMaxValue(this);
             CheckValueTruncatedForceUndoZoom();
         }
         private void MoveMarkerByWheel(MouseEventArgs e)

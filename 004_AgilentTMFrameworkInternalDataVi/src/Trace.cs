@@ -502,9 +502,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             // that writes into the result changes the trace data.
             if (referencedTrace.PointCount == 0)
             {
-                // The double array is tested before the float one whatever DataSetType says, so a
-                // stale double array wins over current float data.
-                if (this.YDataD != null)
+                // DataSetType picks the array, so a stale double array does not win over current
+                // float data.
+                if (this.DataSetType != DataSetType.Float && this.YDataD != null)
                 {
                     return this.YDataD;
                 }
@@ -521,13 +521,18 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 }
             }
 
-            // An empty current trace returns the reference's double array directly (uncopied), or
-            // its float values negated; the double branch is not negated, unlike the float branch.
+            // An empty current trace returns the reference's values negated, in a new array.
             if (this.PointCount == 0)
             {
-                if (referencedTrace.YDataD != null)
+                if (referencedTrace.DataSetType != DataSetType.Float && referencedTrace.YDataD != null)
                 {
-                    return referencedTrace.YDataD;
+                    rtn = new double[referencedTrace.PointCount];
+                    for (int i = 0; i < referencedTrace.PointCount; i++)
+                    {
+                        rtn[i] = -referencedTrace.YDataD[i];
+                    }
+
+                    return rtn;
                 }
 
                 if (referencedTrace.YDataF != null)
@@ -620,10 +625,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             // Same rules as GetDeltaYArray, applied to the X arrays: an empty reference returns
             // this trace's X array itself, and an empty current trace returns the reference's
-            // uncopied double array but negated float values.
+            // values negated, in a new array.
             if (referencedTrace.PointCount == 0)
             {
-                if (this.XDataD != null)
+                if (this.DataSetType != DataSetType.Float && this.XDataD != null)
                 {
                     return this.XDataD;
                 }
@@ -642,9 +647,15 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             if (this.PointCount == 0)
             {
-                if (referencedTrace.XDataD!= null)
+                if (referencedTrace.DataSetType != DataSetType.Float && referencedTrace.XDataD != null)
                 {
-                    return referencedTrace.XDataD;
+                    rtn = new double[referencedTrace.PointCount];
+                    for (int i = 0; i < referencedTrace.PointCount; i++)
+                    {
+                        rtn[i] = -referencedTrace.XDataD[i];
+                    }
+
+                    return rtn;
                 }
 
                 if (referencedTrace.XDataF != null)

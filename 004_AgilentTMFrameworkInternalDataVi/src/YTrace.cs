@@ -49,6 +49,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			Points.IsPoints = true;
 			m_autoDeltaF = 1;
 			m_autoDeltaD = 1;
+			m_isInitDrawTrace = true;
 			IsDefault = true;
 			DisplayName = displayName;
 		}
@@ -250,11 +251,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				newYTrace.XDataD[i] = i;
 				if (i < minPointCount)
 				{
-					// Double data is preferred over float data for each source when both arrays
-					// are set.
-					if (yTrace1.YDataD != null)
+					// Each source is read from the array its DataSetType names, so a stale double
+					// array left from earlier data is not used.
+					if (yTrace1.DataSetType == DataSetType.Double)
 					{
-						if (yTrace2.YDataD != null)
+						if (yTrace2.DataSetType == DataSetType.Double)
 						{
 							newYTrace.YDataD[i] = yTrace1.YDataD[i] + yTrace2.YDataD[i];
 						}
@@ -265,7 +266,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 					}
 					else if (yTrace1.YDataF != null)
 					{
-						if (yTrace2.YDataD != null)
+						if (yTrace2.DataSetType == DataSetType.Double)
 						{
 							newYTrace.YDataD[i] = yTrace1.YDataF[i] + yTrace2.YDataD[i];
 						}
@@ -277,11 +278,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				}
 				else if (yTrace1.PointCount > yTrace2.PointCount)
 				{
-					newYTrace.YDataD[i] = yTrace1.YDataD != null ? yTrace1.YDataD[i] : yTrace1.YDataF[i];
+					newYTrace.YDataD[i] = yTrace1.DataSetType == DataSetType.Double ? yTrace1.YDataD[i] : yTrace1.YDataF[i];
 				}
 				else
 				{
-					newYTrace.YDataD[i] = yTrace2.YDataD != null ? yTrace2.YDataD[i] : yTrace2.YDataF[i];
+					newYTrace.YDataD[i] = yTrace2.DataSetType == DataSetType.Double ? yTrace2.YDataD[i] : yTrace2.YDataF[i];
 				}
 
 				if (newYTrace.YDataD[i] < newYTrace.YMinDouble) newYTrace.YMinDouble = newYTrace.YDataD[i];
