@@ -524,22 +524,23 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		internal string Format(double dValue)
 		{
 			string sValue = "";
-			// Each of the three bands multiplies the value by 1e6, 1e9 or 1e12 and appends a
-			// letter. Values above 0.001, zero and negatives get plain ToString with no suffix.
+			// Each of the three bands multiplies the value by 1e6, 1e9 or 1e12 and appends its
+			// prefix, u, n or p. Values above 0.001, zero and negatives get plain ToString with no
+			// suffix.
 			if(dValue <= 0.001 && dValue > 0.000001 )
 			{
 				dValue *= 1000000;
-				sValue = String.Format("{0}m", dValue.ToString());
+				sValue = String.Format("{0}u", dValue.ToString());
 			}
 			else if(dValue <= 0.000001 && dValue > 0.000000001)
 			{
 				dValue *= 1000000000;
-				sValue = String.Format("{0}u", dValue.ToString());
+				sValue = String.Format("{0}n", dValue.ToString());
 			}
 			else if(dValue <= 0.000000001 && dValue > 0.000000000001)
 			{
 				dValue *= 1000000000000;
-				sValue = String.Format("{0}n", dValue.ToString());
+				sValue = String.Format("{0}p", dValue.ToString());
 			}
 			else 
 			{

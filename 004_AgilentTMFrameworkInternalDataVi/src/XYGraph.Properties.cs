@@ -244,8 +244,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         {
             if (ColorSetByAuto == false && ColorSetByUser == false && this.Color == Color.Yellow)
             {
-                this.Color = m_utility.ColorByIndex(i);
+                // Set first, so the Color setter does not take the palette colour for a user choice.
                 ColorSetByAuto = true;
+                this.Color = m_utility.ColorByIndex(i);
             }
             // Runs even after an automatic assignment, so a colour changed later is still flagged.
             if (this.Color != m_utility.ColorByIndex(i))
