@@ -137,6 +137,11 @@ public class InteractionTests : IDisposable
         Assert.Equal(9, linked.X);
         Raise("OnKeyDown", new KeyEventArgs(Keys.Down));
         Assert.Equal(8, marker.X);
+        // Control parks the marker while it is held; once released, the keys move it again.
+        Raise("OnKeyDown", new KeyEventArgs(Keys.Control | Keys.ControlKey));
+        Raise("OnKeyUp", new KeyEventArgs(Keys.ControlKey));
+        Raise("OnKeyDown", new KeyEventArgs(Keys.Right));
+        Assert.Equal(9, marker.X);
         // The axes stay where they were.
         AssertRange(graph.XAxis, 0, 10);
     }

@@ -2031,9 +2031,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         {
             base.OnKeyUp(e);
             if (KeyboardEnabled == false) return;
+            // m_ctlKeyPressed is cleared below, where the parked marker is restored.
             if (!e.Control && MouseMode == MouseMode.EnableAll)
             {
-                m_ctlKeyPressed = false;
                 DraggingMode = DraggingMode.MoveMarker;
                 if (Cursor == Cursors.PanEast || Cursor == Cursors.PanWest || Cursor == Cursors.PanNorth || Cursor == Cursors.PanSouth)
                     Cursor = Cursors.Default;

@@ -627,6 +627,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             {
                 if (backBrush != null) backBrush.Dispose();
                 if (foreBrush != null) foreBrush.Dispose();
+                if (drawPen != null) drawPen.Dispose();
             }
         }
         

@@ -294,9 +294,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 					{
 						// A true return means TicksPerLabelV was raised because labels would
 						// collide, and the whole draw stops here for this paint.
-						if (DrawTickLabelsReturnBreak(g, brush, graticulePen, curTickValue, gCurTickBotPix, yTickCnt, minTickValue, labelText, i, heightTotal, maxLabelCount, minTickCntPerLabel, textSize, 0, 0))
-					
+						if (DrawTickLabelsReturnBreak(g, brush, graticulePen, curTickValue, gCurTickBotPix, yTickCnt, minTickValue, labelText, i, ref heightTotal, maxLabelCount, minTickCntPerLabel, textSize, 0, 0))
+						{
+							brush.Dispose();
 							return;
+						}
 					}
 
 				// Minor ticks fill the interval above the current major tick, e.g. spacing 10 with
@@ -337,6 +339,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				}
 				gPrviousTickBotPix = gCurTickBotPix;
 			}
+			brush.Dispose();
 		}
 
 		private void DrawYMajorTicksLog(System.Drawing.Graphics g, GraphBase parent, System.Drawing.Pen pen, System.Drawing.Pen graticulePen)
@@ -533,7 +536,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		}
 
 		/// <returns>true if unable to draw all tick marks and labels in the plot area.</returns>
-		private bool DrawTickLabelsReturnBreak(System.Drawing.Graphics g, System.Drawing.SolidBrush brush, System.Drawing.Pen pen, Double yUnit, Int32 yLeft, Int32 tickCount, string valueText, string labelText, System.Int32 i, double heightTotal, double maxLabelCount, System.Int32 minTickCntPerLabel, SizeF textSize, System.Int32 xLabel, System.Int32 yLabel)
+		private bool DrawTickLabelsReturnBreak(System.Drawing.Graphics g, System.Drawing.SolidBrush brush, System.Drawing.Pen pen, Double yUnit, Int32 yLeft, Int32 tickCount, string valueText, string labelText, System.Int32 i, ref double heightTotal, double maxLabelCount, System.Int32 minTickCntPerLabel, SizeF textSize, System.Int32 xLabel, System.Int32 yLabel)
 		{
 			// When TicksPerLabelV is near the tick count and at least 3, it is divided by 3, so
 			// later labelling starts again from a denser setting.
