@@ -385,6 +385,7 @@ public class InteractionTests : IDisposable
     [InlineData("spectrum", "SpectrumTrace<Default>")]
     [InlineData("stripchart", "StripChartTrace<Default>")]
     [InlineData("second", "DisplayName:Second")]
+    [InlineData("inserted", "DisplayName:Second")]
     public void ConvertersGiveTheTextAndTheConstructorCallOfTheDesigner(string kind, string text)
     {
         Line line = new Line(Color.Red, 2, DashStyle.Dash, false, true);
@@ -399,9 +400,12 @@ public class InteractionTests : IDisposable
         else if (kind == "drawnpoint")
             value = Activator.CreateInstance(typeof(Shape).Assembly.GetType(typeof(Shape).Namespace + ".DrawnPointStyle"),
                 Color.Blue, ShapeStyle.Circle, ShapeSize.Large, 2f, false, 4);
-        else if (kind == "second")
+        else if (kind == "second" || kind == "inserted")
         {
-            graph.Traces.Add((WaveformTrace)trace(typeof(WaveformTrace)));
+            if (kind == "second")
+                graph.Traces.Add((WaveformTrace)trace(typeof(WaveformTrace)));
+            else
+                graph.Traces.Insert(0, (WaveformTrace)trace(typeof(WaveformTrace)));
             graph.Traces[1].DisplayName = "Second";
             value = graph.Traces[1];
         }

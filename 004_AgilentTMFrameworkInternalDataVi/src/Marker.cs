@@ -386,7 +386,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			get { return m_y; }
 		}
 
-		[Category("Graph"), DefaultValue(false),
+		[Category("Graph"), DefaultValue(true),
 		Description("Indicates whether the marker is visible or invisible.")]
 		public bool Visible 
 		{
@@ -467,8 +467,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						// being tracked.
 						if( ParentTrace.Parent != null)
 						{
-							// Disable tracking for the object that is being tracked.
-							if( ParentTrace.Parent.TrackableMarker != null )
+							// Disable tracking for the object that is being tracked, unless it is
+							// this marker.
+							if( ParentTrace.Parent.TrackableMarker != null && ParentTrace.Parent.TrackableMarker != this )
 								ParentTrace.Parent.TrackableMarker.TrackingEnabled = false;
 							// Enable tracking for this marker.
 							ParentTrace.Parent.TrackableMarker	= this;
@@ -477,10 +478,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 					else 
 					{
 						// Disable tracking on for this marker.
-						if( ParentTrace.Parent != null )
+						// The graph's tracked marker is cleared only when this marker holds it.
+						if( ParentTrace.Parent != null && ParentTrace.Parent.TrackableMarker == this )
 						{
-							// This clears the graph's tracked marker even when a different marker
-							// holds it.
 							ParentTrace.Parent.TrackableMarker	= null;
 						}
 					}
@@ -865,6 +865,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						brush.Dispose(); 
 					if( parentBrush != null )
 						parentBrush.Dispose();
+					if( format != null )
+						format.Dispose();
 				}
 		}
 

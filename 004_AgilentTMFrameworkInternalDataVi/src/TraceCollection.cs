@@ -168,10 +168,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				throw new ArgumentNullException("trace");
 			}
 
-			// The traces after index keep the indexes they were given when added; only the
-			// inserted one is initialized with its position.
+			// The inserted trace is initialized with its position, and the traces after it move
+			// down one place.
 			List.Insert(index, trace);
 			trace.Initialize(m_parent, index);
+			for (int i = index + 1; i < Count; i++)
+			{
+				((Trace)List[i]).TraceIndex = i;
+			}
 			if(Count == 1)
 			{
 				trace.Markers = Parent.DefaultMarkers;
