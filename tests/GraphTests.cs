@@ -264,6 +264,22 @@ public class GraphTests
         Assert.True(Near((Bitmap)graph.CreateImage(), At(graph, x ? 1 : 0.5, y ? 1 : 0.5), Color.Yellow));
     }
 
+    // Each axis crosses the other at its intercept, a value on the other axis, however the two
+    // ranges compare.
+    [Theory]
+    [InlineData(0.001, 10)]
+    [InlineData(10, 0.001)]
+    public void AxesKeepTheirInterceptsOnTheOtherAxis(double xMax, double yMax)
+    {
+        XYGraph graph = FixedXYGraph(xMax, yMax);
+        graph.XAxis.YIntercept = yMax / 2;
+        graph.YAxis.XIntercept = xMax / 2;
+        graph.PlotDefaultTrace(new double[] { 0, xMax }, new double[] { 0, yMax });
+        graph.CreateImage();
+        Assert.Equal(yMax / 2, graph.XAxis.YIntercept);
+        Assert.Equal(xMax / 2, graph.YAxis.XIntercept);
+    }
+
     [Fact]
     public void LogAxesPlaceDecadesEvenly()
     {

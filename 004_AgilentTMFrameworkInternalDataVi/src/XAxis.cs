@@ -138,10 +138,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			MinPix = GetMinPix(parent);
 			MaxPix = GetMaxPix(parent);
 
-            // An intercept more than 1000 ranges away from the axis is taken as stale and reset to
-            // MinValue, so the pixel mapping below stays in range.
-            if (Math.Abs(YIntercept) / (this.MaxValue - this.MinValue) > 1000)
-                this.YIntercept = MinValue;
+            // An intercept more than 1000 Y ranges away from zero is taken as stale and reset to
+            // the Y axis's MinValue, so the pixel mapping below stays in range.
+            if (Math.Abs(YIntercept) / (parent.YAxis.MaxValue - parent.YAxis.MinValue) > 1000)
+                this.YIntercept = parent.YAxis.MinValue;
 
             if (parent.YAxis.CoordStyle == CoordStyle.Log)
                 m_gYInterceptPix = parent.Scaler.YLogDataToPix(YIntercept);

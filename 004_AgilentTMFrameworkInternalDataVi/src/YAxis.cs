@@ -153,9 +153,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			this.MaxPix = GetMaxPix(parent);
 
 			// If the user has panned far from the origin causing a zoom skew problem then move the origin back to origin.
-			if ((System.Math.Abs(this.XIntercept) / (this.MaxValue - this.MinValue)) > 1000.0)
+			if ((System.Math.Abs(this.XIntercept) / (parent.XAxis.MaxValue - parent.XAxis.MinValue)) > 1000.0)
 			{
-				this.XIntercept = this.MinValue;
+				this.XIntercept = parent.XAxis.MinValue;
 			}
 
 			if (parent.XAxis.CoordStyle == CoordStyle.Log)
