@@ -87,7 +87,7 @@ public class InteractionTests : IDisposable
 
     // Clicks the menu item and answers the modal form it opens (message box or file dialog)
     // from a timer, so that the item's ShowDialog returns; gives the form's caption.
-    static string Answer(MenuItem item, Action<Form> answer)
+    static string Answer(MenuItem item, Action<Form> answer, List<string> later = null)
     {
         string caption = null;
         using (Timer timer = new Timer { Interval = 200 })
@@ -101,7 +101,11 @@ public class InteractionTests : IDisposable
                     answer(dialog);
                 }
                 else if (dialog != null)
+                {
+                    if (later != null)
+                        later.Add(dialog.Text);
                     dialog.Close();
+                }
             };
             timer.Start();
             item.PerformClick();
@@ -320,6 +324,14 @@ public class InteractionTests : IDisposable
         {
             File.Delete(file);
         }
+        // A file that cannot be written is reported.
+        List<string> later = new List<string>();
+        Answer(Item(6), dialog =>
+        {
+            All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = "/proc/self/graph.png";
+            All(dialog).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+        }, later);
+        Assert.Equal(new[] { "An error occurred while saving" }, later);
 
         // Without a printer Mono's print reports the error under the graph's caption.
         string printCaption = Answer(Item(3), dialog => dialog.Close());

@@ -1307,8 +1307,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <param name="filename">The file name of the file to save as.</param>
         public void SaveImage(string filename)
         {
-            Image img = CreateImage();
-            img.Save(filename);
+            using (Image img = CreateImage())
+            {
+                img.Save(filename);
+            }
         }
         /// <summary>
         /// Saves the created image to a file.
@@ -1317,8 +1319,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <param name="format">The image format to save in.</param>
         public void SaveImage(string filename, ImageFormat format)
         {
-            Image img = CreateImage();
-            img.Save(filename, format);
+            using (Image img = CreateImage())
+            {
+                img.Save(filename, format);
+            }
         }
         #endregion
 
@@ -2492,8 +2496,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                     SaveImage(saveFile1.FileName, fmt);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.ToString(), "An error occurred while saving");
             }
         }
         internal virtual void OnSaveDataClicked(object sender, System.EventArgs e)
