@@ -467,8 +467,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		internal bool LocationChangedByResize
 		{
 			get{return m_locationChangedByResize;}
-			// The setter ignores its value and always sets the flag to true.
-			set{m_locationChangedByResize = true;}
+			set{m_locationChangedByResize = value;}
 		}
 		internal int Top{get{return m_top;} set{m_top = value;}}
 		internal int Bottom{get{return m_btm;} set{m_btm = value;}}

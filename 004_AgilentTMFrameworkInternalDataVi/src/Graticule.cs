@@ -133,16 +133,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             get { return m_color; }
             set
             {
-                // XColor and YColor follow this colour only while the graticule has a parent.
-                // Without one, only the tick colour field changes and the per-axis colours keep
-                // their old values.
+                // XColor and YColor follow this colour, with or without a parent.
                 if (m_color != value)
                 {
                     m_color = value;
+                    this.XColor = value;
+                    this.YColor = value;
                     if (Parent != null)
                     {
-                        this.XColor = value;
-                        this.YColor = value;
                         Parent.Invalidate(Parent.PlotArea.Bound);
                     }
                 }
@@ -470,7 +468,7 @@ Parent.Scaler.XLogDataToPix(xDataVal);
             int MinorStartXPix;
             int MinorEndXPix;
             //StartY is added by the thickness, length, and print adjustment;
-            int tickLength = Parent.XAxis.MajorTick.Length + (int)(this.Thickness * 2.0f - 1.0f);
+            int tickLength = Parent.XAxis.MajorTick.Length + (int)(Parent.XAxis.Thickness * 2.0f - 1.0f);
             //StartY is always set to the zero or the y intercept of the graph.
             //calculated in the loop.
             //is always constant since above loop never changes it.
@@ -1007,6 +1005,7 @@ Parent.Scaler.YLogDataToPix(yDataVal);
             finally
             {
                 g.Clip = clipRegion;
+                clipRegion.Dispose();
             }
         }
 
@@ -1139,6 +1138,7 @@ Parent.Scaler.YLogDataToPix(yDataVal);
             finally
             {
                 g.Clip = clipRegion;
+                clipRegion.Dispose();
             }
         }
 

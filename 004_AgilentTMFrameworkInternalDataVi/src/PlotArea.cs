@@ -411,7 +411,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                                 isCheckedTSpaceIn = true;      
                             }
                             else if (m_parent.XAxis.MajorTick.AutoMagicIsIn 
-                                && (m_parent.XAxis.MajorTick.SpacingB4AutoMagicIn <= sp2))
+                                && (m_parent.XAxis.MajorTick.SpacingB4AutoMagicIn <= sp2)
+                                && !isCheckedTSpaceOut)
                             {
                                 m_parent.XAxis.MajorTick.Spacing 
                                     = m_parent.XAxis.MajorTick.SpacingB4AutoMagicIn;

@@ -68,6 +68,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			m_significant = sig;
 			m_visible = visible;
 			m_unit = unit;
+			m_UnitsVisible = true;
 			// The setter throws ArgumentException for values below 1, so a bad ticksPerLabel fails
 			// construction.
 			TicksPerLabel = ticksPerLabel;

@@ -1573,7 +1573,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 if (!m_highlighted)
                 {
                     // In the side legend an unhighlighted trace's swatch uses the plot background,
-                    // replacing the brush made above.
+                    // replacing the brush made above, which is disposed.
+                    lineBrush.Dispose();
                     lineBrush = new SolidBrush(parent.PlotArea.BackColor);
                 }
                 xTemp = parent.TraceLegend.Location.X;

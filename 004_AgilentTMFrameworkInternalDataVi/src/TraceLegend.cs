@@ -178,11 +178,12 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			}
 			finally
 			{
-				// The pen is created above but is not disposed in this block.
 				if(bkgHatch != null)
 					bkgHatch.Dispose();
 				if(fontHatch != null)
 					fontHatch.Dispose();
+				if(pen != null)
+					pen.Dispose();
 			}
 		}
 		#endregion
