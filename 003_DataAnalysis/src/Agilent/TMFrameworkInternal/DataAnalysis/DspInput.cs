@@ -11,13 +11,12 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             // AllocHGlobal does not zero the block, so every field is set below before native code
             // can read it.
             m_dspInput = (dsp_struct*)Marshal.AllocHGlobal(sizeof(dsp_struct)).ToPointer();
-            dsp_struct* _This = m_dspInput;
-            _This->alloc = 0;
-            _This->len = 0;
-            _This->data = null;
-            _This->points = 0;
-            _This->complex = 0;
-            _This->extra = null;
+            m_dspInput->alloc = 0;
+            m_dspInput->len = 0;
+            m_dspInput->data = null;
+            m_dspInput->points = 0;
+            m_dspInput->complex = 0;
+            m_dspInput->extra = null;
         }
         /// <summary>
         /// Both paths free the block and null the pointer. GetDspPtr relies on that null to report
@@ -119,14 +118,13 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         /// </summary>
         internal dsp_struct* GetDspPtr()
         {
-            dsp_struct* _This = m_dspInput;
-            if (_This == null)
+            if (m_dspInput == null)
             {
                 throw new System.ObjectDisposedException(this.GetType().Name);
             }
             else
             {
-                return _This;
+                return m_dspInput;
             }
         }
         ~DspInput()

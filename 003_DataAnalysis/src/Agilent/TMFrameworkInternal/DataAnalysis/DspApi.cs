@@ -124,7 +124,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             // A missing temp becomes a null pointer for the native routine rather than an
             // exception here.
             if (temp == null)
-                return NativeMethods.dspd_fir(input1.GetDspPtr(), result.GetDspPtr(), input2.GetDspPtr(), (dsp_struct*)0);
+                return NativeMethods.dspd_fir(input1.GetDspPtr(), result.GetDspPtr(), input2.GetDspPtr(), null);
             return NativeMethods.dspd_fir(input1.GetDspPtr(), result.GetDspPtr(), input2.GetDspPtr(), temp.GetDspPtr());
         }
 
