@@ -35,14 +35,14 @@ internal sealed partial class _IApplicationEvents_EventProvider : _IApplicationE
 			{
 				this.Init();
 			}
-			_IApplicationEvents_SinkHelper iApplicationEvents_SinkHelper = new _IApplicationEvents_SinkHelper();
-			int num = 0;
+			_IApplicationEvents_SinkHelper sinkHelper = new _IApplicationEvents_SinkHelper();
+			int cookie = 0;
 			// Each subscription gets its own sink and cookie. Unadvise needs that cookie, so it is
 			// stored on the sink kept in the list.
-			this.m_ConnectionPoint.Advise(iApplicationEvents_SinkHelper, out num);
-			iApplicationEvents_SinkHelper.m_dwCookie = num;
-			iApplicationEvents_SinkHelper.m_QuitDelegate = (_IApplicationEvents_QuitEventHandler)Delegate.Combine(iApplicationEvents_SinkHelper.m_QuitDelegate, value);
-			this.m_aEventSinkHelpers.Add(iApplicationEvents_SinkHelper);
+			this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+			sinkHelper.m_dwCookie = cookie;
+			sinkHelper.m_QuitDelegate += value;
+			this.m_aEventSinkHelpers.Add(sinkHelper);
 		}
 		finally
 		{
@@ -60,19 +60,19 @@ internal sealed partial class _IApplicationEvents_EventProvider : _IApplicationE
 			if (this.m_aEventSinkHelpers != null)
 			{
 				int count = this.m_aEventSinkHelpers.Count;
-				int num = 0;
+				int index = 0;
 				if (0 < count)
 				{
 					while (true)
 					{
-						_IApplicationEvents_SinkHelper iApplicationEvents_SinkHelper = (_IApplicationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+						_IApplicationEvents_SinkHelper sinkHelper = (_IApplicationEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 						// A sink holds exactly one handler, so Equals matches one subscription. A
 						// handler added twice has two sinks and only the first match is removed
 						// per call.
-						if (iApplicationEvents_SinkHelper.m_QuitDelegate != null && iApplicationEvents_SinkHelper.m_QuitDelegate.Equals(value))
+						if (sinkHelper.m_QuitDelegate != null && sinkHelper.m_QuitDelegate.Equals(value))
 						{
-							this.m_aEventSinkHelpers.RemoveAt(num);
-							this.m_ConnectionPoint.Unadvise(iApplicationEvents_SinkHelper.m_dwCookie);
+							this.m_aEventSinkHelpers.RemoveAt(index);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// count was read before RemoveAt, so count <= 1 means the list is now
 							// empty. The connection point is then released and both fields are
 							// nulled, so the next add runs Init again.
@@ -85,8 +85,8 @@ internal sealed partial class _IApplicationEvents_EventProvider : _IApplicationE
 							}
 							break;
 						}
-						num++;
-						if (num >= count)
+						index++;
+						if (index >= count)
 						{
 							break;
 						}
@@ -109,12 +109,12 @@ internal sealed partial class _IApplicationEvents_EventProvider : _IApplicationE
 			{
 				this.Init();
 			}
-			_IApplicationEvents_SinkHelper iApplicationEvents_SinkHelper = new _IApplicationEvents_SinkHelper();
-			int num = 0;
-			this.m_ConnectionPoint.Advise(iApplicationEvents_SinkHelper, out num);
-			iApplicationEvents_SinkHelper.m_dwCookie = num;
-			iApplicationEvents_SinkHelper.m_MeasureCompletedDelegate = (_IApplicationEvents_MeasureCompletedEventHandler)Delegate.Combine(iApplicationEvents_SinkHelper.m_MeasureCompletedDelegate, value);
-			this.m_aEventSinkHelpers.Add(iApplicationEvents_SinkHelper);
+			_IApplicationEvents_SinkHelper sinkHelper = new _IApplicationEvents_SinkHelper();
+			int cookie = 0;
+			this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+			sinkHelper.m_dwCookie = cookie;
+			sinkHelper.m_MeasureCompletedDelegate += value;
+			this.m_aEventSinkHelpers.Add(sinkHelper);
 		}
 		finally
 		{
@@ -130,16 +130,16 @@ internal sealed partial class _IApplicationEvents_EventProvider : _IApplicationE
 			if (this.m_aEventSinkHelpers != null)
 			{
 				int count = this.m_aEventSinkHelpers.Count;
-				int num = 0;
+				int index = 0;
 				if (0 < count)
 				{
 					while (true)
 					{
-						_IApplicationEvents_SinkHelper iApplicationEvents_SinkHelper = (_IApplicationEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-						if (iApplicationEvents_SinkHelper.m_MeasureCompletedDelegate != null && iApplicationEvents_SinkHelper.m_MeasureCompletedDelegate.Equals(value))
+						_IApplicationEvents_SinkHelper sinkHelper = (_IApplicationEvents_SinkHelper)this.m_aEventSinkHelpers[index];
+						if (sinkHelper.m_MeasureCompletedDelegate != null && sinkHelper.m_MeasureCompletedDelegate.Equals(value))
 						{
-							this.m_aEventSinkHelpers.RemoveAt(num);
-							this.m_ConnectionPoint.Unadvise(iApplicationEvents_SinkHelper.m_dwCookie);
+							this.m_aEventSinkHelpers.RemoveAt(index);
+							this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -149,8 +149,8 @@ internal sealed partial class _IApplicationEvents_EventProvider : _IApplicationE
 							}
 							break;
 						}
-						num++;
-						if (num >= count)
+						index++;
+						if (index >= count)
 						{
 							break;
 						}
