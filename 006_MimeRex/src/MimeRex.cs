@@ -47,12 +47,12 @@ namespace MimeRex
         [DispId(12), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         bool GetEnvComplex([In] MimeRex.DataStore DataStore, [In] int expInd, out Array Real, out Array Imag);
         /// <summary>
-        /// TypeLibFunc 0x40 marks this member restricted, hidden from scripting clients. pNumValues
+        /// TypeLibFuncFlags.FHidden hides this member from scripting clients. pNumValues
         /// is in and out: pass the capacity and read back the count. Only a single tagNAComplex is
         /// marshaled through the out parameter, so more than one value cannot come back through
         /// this declaration.
         /// </summary>
-        [DispId(13), TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [DispId(13), TypeLibFunc(TypeLibFuncFlags.FHidden), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void GetEnvNAComplex([In] MimeRex.DataStore DataStore, [In] int expInd, [In, Out] ref int pNumValues, out MimeRex.tagNAComplex pComplexData);
         [return: MarshalAs(UnmanagedType.Struct)][DispId(14), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         object GetFreqSet();
@@ -147,10 +147,10 @@ namespace MimeRex
         [DispId(0x38), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         bool SetALCMode([In] MimeRex.ALCMode levelingMode);
         /// <summary>
-        /// Restricted variant of GenerateXParamFromFiles taking an extra string K; it is hidden
+        /// Hidden variant of GenerateXParamFromFiles taking an extra string K; it is hidden
         /// from scripting clients.
         /// </summary>
-        [TypeLibFunc(0x40), DispId(0x39), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden), DispId(0x39), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         bool GenerateXParamFromFilesK([In, MarshalAs(UnmanagedType.BStr)] string folder, [In, MarshalAs(UnmanagedType.BStr)] string outfile, [In] bool PHDfile, [In, MarshalAs(UnmanagedType.BStr)] string K);
         [DispId(0x3a), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         bool SetETLevel([In] int port, [In] double level);

@@ -3,10 +3,10 @@
 namespace MimeRex
 {
     /// <summary>
-    /// TypeLibType 4288 is the sum of the TypeLibTypeFlags values FDispatchable, FNonExtensible and
-    /// FDual, so this interface can be called through IDispatch and through its vtable.
+    /// The TypeLibTypeFlags FDispatchable and FDual let this interface be called through IDispatch
+    /// and through its vtable.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((global::System.Int16)4288)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | global::System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     [global::System.Runtime.InteropServices.GuidAttribute("AA8AE9E1-FF5A-4B38-8A2D-BBC724230B37")]
     [global::System.Runtime.InteropServices.ComImport]
     public interface IMeasurementConfiguration
@@ -323,7 +323,7 @@ namespace MimeRex
     /// This interface uses the same dual, non-extensible flags, so the vtable-order rule applies
     /// here as well.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((global::System.Int16)4288)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(global::System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | global::System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | global::System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     [global::System.Runtime.InteropServices.GuidAttribute("D2B389B6-A663-4AA3-9807-443D1FE27DAF")]
     [global::System.Runtime.InteropServices.ComImport]
     public interface IPulseGenerator

@@ -26,9 +26,9 @@ namespace MimeRex
             }
         }
         
-        public void MeasureCompleted(bool a) {
+        public void MeasureCompleted(bool validMeas) {
             if ((this.m_MeasureCompletedDelegate != null)) {
-                this.m_MeasureCompletedDelegate(a);
+                this.m_MeasureCompletedDelegate(validMeas);
                 return;
             }
         }
