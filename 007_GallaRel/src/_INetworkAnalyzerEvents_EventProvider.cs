@@ -13,7 +13,7 @@ namespace GallaRel
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pcp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // The 16 bytes form the interface ID of the outgoing event interface. It must be the
             // same interface that the sink helper implements, or FindConnectionPoint and Advise
             // will reject it.
@@ -34,8 +34,8 @@ namespace GallaRel
                         52,
                         70,
                         133});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out pcp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pcp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
