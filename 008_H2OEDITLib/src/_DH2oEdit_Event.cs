@@ -34,7 +34,7 @@ namespace H2OEDITLib
         {
             // Unadvises every sink still in the list and releases the connection point; nothing
             // may escape a finalizer, so what the release throws is dropped.
-            System.Threading.Monitor.Enter((object)this);
+            System.Threading.Monitor.Enter(this);
             try
             {
                 if (m_ConnectionPoint != null)
@@ -44,7 +44,7 @@ namespace H2OEDITLib
                     {
                         m_ConnectionPoint.Unadvise(((_DH2oEdit_SinkHelper)m_aEventSinkHelpers[index]).m_dwCookie);
                     }
-                    Marshal.ReleaseComObject((object)m_ConnectionPoint);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
                 }
             }
             catch (System.Exception)
@@ -52,7 +52,7 @@ namespace H2OEDITLib
             }
             finally
             {
-                System.Threading.Monitor.Exit((object)this);
+                System.Threading.Monitor.Exit(this);
             }
         }
     }
