@@ -1178,16 +1178,16 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 int length = parent.PlotArea.Size.Width;
                 // The preview repeats a 20-pixel pattern across the plot width; a 400-pixel plot
                 // gives 20 repeats.
-                int num = Utility.IntHalfUp(length / ExDisplayLen);
+                int repeatCount = Utility.IntHalfUp(length / ExDisplayLen);
 
                 try
                 {
-                    for (int loop = 0; loop < num; loop++)
+                    for (int loop = 0; loop < repeatCount; loop++)
                     {
                         if (Line.Visible)
                         {
                             g.DrawLine(pen, new Point(x, y + ExDisplayLen / 2 - 4), new Point(x + ExDisplayLen - 1, y + ExDisplayLen / 2 - 4));
-                            if (loop != num - 1 || loop <= 1)
+                            if (loop != repeatCount - 1 || loop <= 1)
                             {
                                 g.DrawLine(pen, new Point(x + ExDisplayLen, y + ExDisplayLen / 2 - 4), new Point((x + ExDisplayLen - 1) + (ExDisplayLen / 4 * 2), y + 2 - 5));
                                 g.DrawLine(pen, new Point((x + ExDisplayLen - 1) + (ExDisplayLen / 4 * 2), y + 2 - 5), new Point(x + ExDisplayLen - 1 + ExDisplayLen - 1, y + ExDisplayLen / 2 - 4));
@@ -1205,7 +1205,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
                         // After the third pass the last repeat stops before the rising segment, so
                         // the preview ends on a flat piece.
-                        if (loop == (num - 1) && loop > 1)
+                        if (loop == (repeatCount - 1) && loop > 1)
                         {
                             break;
                         }
@@ -1394,7 +1394,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
                             if (FillBarStyle.Border.Visible)
                             {
-                                g.DrawLine(Borderpen, new Point(m_scaledPointArray[loop].X - bordSz, m_scaledPointArray[loop].Y), new Point(m_scaledPointArray[loop].X - (int)bordSize, zeroPoint));
+                                g.DrawLine(Borderpen, new Point(m_scaledPointArray[loop].X - bordSz, m_scaledPointArray[loop].Y), new Point(m_scaledPointArray[loop].X - bordSz, zeroPoint));
                                 g.DrawLine(Borderpen, new Point(m_scaledPointArray[loop].X + bordSz, m_scaledPointArray[loop].Y), new Point(m_scaledPointArray[loop].X + bordSz, zeroPoint));
                                 g.DrawLine(Borderpen, new Point(m_scaledPointArray[loop].X - bordSz, m_scaledPointArray[loop].Y), new Point(m_scaledPointArray[loop].X + bordSz, m_scaledPointArray[loop].Y));
                             }
@@ -1587,13 +1587,13 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 xTemp = parent.TraceLegend.Location.X + parent.TraceLegend.LineCount % 2 * parent.TraceLegend.Size.Width / 2f;
                 yTemp = parent.TraceLegend.Location.Y + parent.TraceLegend.LineCount / 2 * (int)parent.TraceLegend.LineHeight;
                 TextMinimunWidth = parent.TraceLegend.Size.Width / 2f;
-                string strYMaxFormat = string.Format("{{0:{0}}}", parent.YAxis.TickLabels.ParsedFormat);
+                string strYFormat = string.Format("{{0:{0}}}", parent.YAxis.TickLabels.ParsedFormat);
                 // The legend shows one tenth of the Y range and the range's midpoint; with a range
                 // of 0 to 100 that is 10 and 50.
-                string strBottomScaleValue = parent.YAxis.GetFormattedValueNearBound(strYMaxFormat, (YAxisMax - YAxisMin) / 10);
-                string strYMinValue = parent.YAxis.GetFormattedValueNearBound(strYMaxFormat, ((YAxisMin + YAxisMax) / 2)); 
+                string strTenthRangeValue = parent.YAxis.GetFormattedValueNearBound(strYFormat, (YAxisMax - YAxisMin) / 10);
+                string strMidValue = parent.YAxis.GetFormattedValueNearBound(strYFormat, ((YAxisMin + YAxisMax) / 2)); 
                 
-                strExtend = " " + strBottomScaleValue +  Parent.YAxis.TickLabels.Units + " / " + strYMinValue + Parent.YAxis.TickLabels.Units; 
+                strExtend = " " + strTenthRangeValue +  Parent.YAxis.TickLabels.Units + " / " + strMidValue + Parent.YAxis.TickLabels.Units; 
                 if (m_highlighted && parent.TraceMaxOn)
                 {
                     strExtend = strExtend + " [Trace Max On]";
@@ -1670,9 +1670,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             }
 
             float xTemp, yTemp, textWidth;
-            string strText, strYMaxFormat, strBottomScaleValue, strYMinValue;
+            string strText, strYFormat, strTenthRangeValue, strMidValue;
             Graphics g;
-            SizeF measuringRect;
+            SizeF measuredSize;
             PointF origin, stringPoint;
             RectangleF textRect;
 
@@ -1690,11 +1690,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 yTemp = parent.TraceLegend.Location.Y + m_trcInfoIdx / 2 * (int)parent.TraceLegend.LineHeight;
 
                 strText = string.Format("{0}", DisplayName);
-                strYMaxFormat = string.Format("{{0:{0}}}", parent.YAxis.TickLabels.ParsedFormat);
-                strBottomScaleValue = parent.YAxis.GetFormattedValueNearBound(strYMaxFormat, (YAxisMax - YAxisMin) / 10);
-                strYMinValue = parent.YAxis.GetFormattedValueNearBound(strYMaxFormat, ((YAxisMin + YAxisMax) / 2));
+                strYFormat = string.Format("{{0:{0}}}", parent.YAxis.TickLabels.ParsedFormat);
+                strTenthRangeValue = parent.YAxis.GetFormattedValueNearBound(strYFormat, (YAxisMax - YAxisMin) / 10);
+                strMidValue = parent.YAxis.GetFormattedValueNearBound(strYFormat, ((YAxisMin + YAxisMax) / 2));
 
-                strText = strText + " " + strBottomScaleValue + Parent.YAxis.TickLabels.Units + " / " + strYMinValue + Parent.YAxis.TickLabels.Units;
+                strText = strText + " " + strTenthRangeValue + Parent.YAxis.TickLabels.Units + " / " + strMidValue + Parent.YAxis.TickLabels.Units;
                 if (m_highlighted && parent.TraceMaxOn)
                 {
                     strText = strText + " [Trace Max On]";
@@ -1703,8 +1703,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 // Text width is measured on a window graphics so the clickable area matches the
                 // drawn legend text plus the 36-pixel swatch.
                 g = Graphics.FromHwnd(parent.Handle);
-                measuringRect = g.MeasureString(strText, parent.TraceLegend.Font, new SizeF(parent.TraceLegend.Size.Width / 2f, parent.TraceLegend.LineHeight - 2));
-                textWidth = measuringRect.Width + 28 + 8;
+                measuredSize = g.MeasureString(strText, parent.TraceLegend.Font, new SizeF(parent.TraceLegend.Size.Width / 2f, parent.TraceLegend.LineHeight - 2));
+                textWidth = measuredSize.Width + 28 + 8;
                 g.Dispose();
             }
 
