@@ -698,8 +698,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				Point lHeaderLocation = parent.MarkerDisplay.Location;
 				xMkrHeaderLocation = new PointF(lHeaderLocation.X, 
 					parent.MarkerDisplay.Location.Y + parent.MarkerDisplay.LineCount * parent.MarkerDisplay.LineHeight );
-				Point xVal = parent.MarkerDisplay.Location;
-				xMkrInfoLocation = new PointF(xVal.X + 13 + 6, 
+				xMkrInfoLocation = new PointF(parent.MarkerDisplay.Location.X + 13 + 6, 
 					parent.MarkerDisplay.Location.Y + parent.MarkerDisplay.LineCount * parent.MarkerDisplay.LineHeight ); 
 
 				xMkrHeaderBound = new RectangleF( xMkrHeaderLocation, parent.MarkerDisplay.Size );
@@ -767,25 +766,24 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 					// set here, or the check itself throws.
 					if( m_deltaMarkers.Count != 0 && ParentTrace.Parent.DataPlotted )
 					{
-						double[] x2 = new double[m_deltaMarkers.Count];
-						double[] y2 = new double[m_deltaMarkers.Count];
-						double xVal2 = 0;
-						double yVal2 = 0;
+						double[] deltaX = new double[m_deltaMarkers.Count];
+						double[] deltaY = new double[m_deltaMarkers.Count];
+						double deltaMkrX = 0;
+						double deltaMkrY = 0;
 						for(int i=0; i< m_deltaMarkers.Count; ++i)
 						{
 							if( m_deltaMarkers[i] != null && m_deltaMarkers[i].Visible )
 							{
 								if( m_deltaMarkers[i].ParentTrace.XDataD != null ) 
-									xVal2 = m_deltaMarkers[i].ParentTrace.XDataD[m_deltaMarkers[i].PointIndex];
+									deltaMkrX = m_deltaMarkers[i].ParentTrace.XDataD[m_deltaMarkers[i].PointIndex];
 								if( m_deltaMarkers[i].ParentTrace.XDataF != null )
-									xVal2 = m_deltaMarkers[i].ParentTrace.XDataF[m_deltaMarkers[i].PointIndex];
+									deltaMkrX = m_deltaMarkers[i].ParentTrace.XDataF[m_deltaMarkers[i].PointIndex];
 								if( m_deltaMarkers[i].ParentTrace.YDataD != null ) 
-									yVal2 = m_deltaMarkers[i].ParentTrace.YDataD[m_deltaMarkers[i].PointIndex];
+									deltaMkrY = m_deltaMarkers[i].ParentTrace.YDataD[m_deltaMarkers[i].PointIndex];
 								if( m_deltaMarkers[i].ParentTrace.YDataF != null ) 
-									yVal2 = m_deltaMarkers[i].ParentTrace.YDataF[m_deltaMarkers[i].PointIndex];
+									deltaMkrY = m_deltaMarkers[i].ParentTrace.YDataF[m_deltaMarkers[i].PointIndex];
 
-								Point lVal = parent.MarkerDisplay.Location;
-								xMkrInfoLocation = new PointF(lVal.X + 13 + 6, 
+								xMkrInfoLocation = new PointF(parent.MarkerDisplay.Location.X + 13 + 6, 
 									parent.MarkerDisplay.Location.Y + parent.MarkerDisplay.LineCount * parent.MarkerDisplay.LineHeight );
 								string deltaStr = "To";
 								SizeF deltaSize = g.MeasureString( deltaStr, parent.MarkerDisplay.Font );
@@ -796,7 +794,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								if( !virtualMode )
 									m_deltaMarkers[i].DrawMarkerAtPointOfMarkerDisplay( g, m_deltaMarkers[i].ParentTrace, m_deltaMarkers[i].ParentTrace.Parent, shapeLocation );
 								xMkrInfoBound = new RectangleF( 
-									new PointF((float)(shapeLocation.X + 6), xMkrInfoLocation.Y ), parent.MarkerDisplay.Size);
+									new PointF(shapeLocation.X + 6, xMkrInfoLocation.Y ), parent.MarkerDisplay.Size);
 
 								xMkrHeaderLocation = new PointF(parent.MarkerDisplay.XBound.Location.X, 
 									parent.MarkerDisplay.XBound.Location.Y + parent.MarkerDisplay.LineCount * parent.MarkerDisplay.LineHeight );
@@ -812,14 +810,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 									mkrHeader = String.Format( "{0} On {1}", m_deltaMarkers[i].DisplayName, m_deltaMarkers[i].ParentTrace.DisplayName );
 
 								string fullHeader = deltaStr + mkrHeader;
-								SizeF tmpSizeF = g.MeasureString( fullHeader, parent.MarkerDisplay.Font );
+								SizeF fullHeaderSize = g.MeasureString( fullHeader, parent.MarkerDisplay.Font );
 								// The header width keeps the widest of the main header and every
 								// "To" delta header, so the panel can size its column.
-								this.MkrHeaderWidth = parent.Utility.GetMaxFrom( tmpSizeF.Width, this.MkrHeaderWidth); 
+								this.MkrHeaderWidth = parent.Utility.GetMaxFrom( fullHeaderSize.Width, this.MkrHeaderWidth); 
 
 								//deltaX = markerX2 - maekrX1, where X2 indicates DeltaMkr.
-								x2[i] = xVal2 - x;
-								y2[i] = yVal2 - y;
+								deltaX[i] = deltaMkrX - x;
+								deltaY[i] = deltaMkrY - y;
 
 								string units2X = XUnits;
 								string units2Y = YUnits;
@@ -830,8 +828,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								if( units2Y == "dBm" )
 									units2Y = "dB";
 
-								xText = FormattedValue(x2[i], "", XFormatProvider, XFormat, units2X);
-								yText = FormattedValue(y2[i], "", YFormatProvider, YFormat, units2Y);
+								xText = FormattedValue(deltaX[i], "", XFormatProvider, XFormat, units2X);
+								yText = FormattedValue(deltaY[i], "", YFormatProvider, YFormat, units2Y);
 								// In virtual mode nothing is drawn and LineCount does not advance.
 								// Only the header width and X/Y are updated.
 								if( !virtualMode )
