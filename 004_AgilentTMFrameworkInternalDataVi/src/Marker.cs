@@ -870,7 +870,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 		#region Private Methods
 
-		private void DrawCursor(Graphics g, Pen pen, Pen vPen, int x, int y)
+		private void DrawCursor(Graphics g, Pen hPen, Pen vPen, int x, int y)
 		{
 			// This is the gap in pixels left around the shape so the cross-hair lines stop at its
 			// edge. It shrinks with shape size, from 6 down to 2.
@@ -886,9 +886,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 			// A hidden shape leaves no gap, so the lines meet at the point itself.
 			if( Shape.Visible )
-				DrawCursorExcludeShape( g, pen, vPen, x, y, pix );
+				DrawCursorExcludeShape( g, hPen, vPen, x, y, pix );
 			else	
-				DrawCursorIncludeShape( g, pen, vPen, x, y );
+				DrawCursorIncludeShape( g, hPen, vPen, x, y );
 		}
 
 		internal void MoveLinkedMarkers()
@@ -907,7 +907,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 	#region Different cursor shapes of marker  
 	//Old one, original cursor.
-		private	void DrawCursorExcludeShape(Graphics g, Pen pen, Pen vPen, int x, int y, int pix)
+		private	void DrawCursorExcludeShape(Graphics g, Pen hPen, Pen vPen, int x, int y, int pix)
 		{
 			if( VerticalLine.Visible )
 			{
@@ -916,12 +916,12 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			}
 			if( HorizontalLine.Visible )
 			{
-				g.DrawLine(pen, new Point(x - pix, y), new Point(ParentTrace.Parent.XAxis.MinPix, y));
-				g.DrawLine(pen, new Point(x + pix, y), new Point(ParentTrace.Parent.XAxis.MaxPix, y));
+				g.DrawLine(hPen, new Point(x - pix, y), new Point(ParentTrace.Parent.XAxis.MinPix, y));
+				g.DrawLine(hPen, new Point(x + pix, y), new Point(ParentTrace.Parent.XAxis.MaxPix, y));
 			}
 		}
 		//Make the shape of marker never hide the intersection 
-		private	void DrawCursorIncludeShape(Graphics g, Pen pen, Pen vPen, int x, int y)
+		private	void DrawCursorIncludeShape(Graphics g, Pen hPen, Pen vPen, int x, int y)
 		{
 			if( VerticalLine.Visible )
 			{
@@ -930,8 +930,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			}
 			if( HorizontalLine.Visible )
 			{
-				g.DrawLine(pen, new Point(x, y), new Point(ParentTrace.Parent.XAxis.MinPix, y));
-				g.DrawLine(pen, new Point(x, y), new Point(ParentTrace.Parent.XAxis.MaxPix, y));
+				g.DrawLine(hPen, new Point(x, y), new Point(ParentTrace.Parent.XAxis.MinPix, y));
+				g.DrawLine(hPen, new Point(x, y), new Point(ParentTrace.Parent.XAxis.MaxPix, y));
 			}
 		}
 
@@ -1165,11 +1165,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 		//	This is to format the min value (-1e+300) in the failed cast into -1e300
 		//  , which failes to be performed by ToString( string format ).
-		internal string GetFormattedValueNearBound( IFormatProvider formatProvider, string format, double min)
+		internal string GetFormattedValueNearBound( IFormatProvider formatProvider, string format, double value)
 		{
 			string tempVal = "";
 				// Extreme value detected.
-			if( min < -1e300 || min > 1e+300 )
+			if( value < -1e300 || value > 1e+300 )
 			{
 				// Only readouts whose format starts with A, M, m or S are rewritten to an "E"
 				// format here, keeping the digits after the prefix as the precision. For example,
@@ -1200,15 +1200,15 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				// This wraps the (possibly rewritten) format as "{0:fmt}" so string.Format applies
 				// it to the single argument.
 				format = string.Format( "{{0:{0}}}", format );
-				tempVal = string.Format( format, min );
+				tempVal = string.Format( format, value );
 			}
 			else
 			{
 				format = string.Format( "{{0:{0}}}", format );
 				if( formatProvider == null )
-					tempVal = string.Format( format, min );
+					tempVal = string.Format( format, value );
 				else
-					tempVal = string.Format( formatProvider, format, min );
+					tempVal = string.Format( formatProvider, format, value );
 			}
 			return tempVal;
 		}
