@@ -579,21 +579,21 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 // The label-column width comes from the longest marker header found by the trace
                 // pass above. Zero means no header was measured, and the fixed fallback of 137 is
                 // used.
-                int xAxisRound;
+                int labelColWidth;
                 if (this.LongestMkrHeader == 0)
-                    xAxisRound = 137;
+                    labelColWidth = 137;
                 else
-                    xAxisRound = (int)(this.LongestMkrHeader) + 13 + 6 + 2 + 12;
+                    labelColWidth = (int)(this.LongestMkrHeader) + 13 + 6 + 2 + 12;
 
                 // Terse mode removes 12 pixels from the label column. The 113 above becomes 101,
                 // and the fallback 137 becomes 125.
                 if (m_terse == true)
-                    xAxisRound = xAxisRound - 12;
+                    labelColWidth = labelColWidth - 12;
 
                 // The X and Y data columns start to the right of the label column and share the
                 // rest of the panel width.
-                PointF pointXAxis = new PointF(this.Location.X + xAxisRound, this.Location.Y);
-                SizeF sizeXAxis   = new SizeF(this.Size.Width - xAxisRound, this.Size.Height);
+                PointF pointXAxis = new PointF(this.Location.X + labelColWidth, this.Location.Y);
+                SizeF sizeXAxis   = new SizeF(this.Size.Width - labelColWidth, this.Size.Height);
                 RectangleF rectXAxis = new RectangleF( pointXAxis, sizeXAxis);
                 // The remaining width is split evenly between the X and Y columns. With the
                 // default width of 402 and a label column of 137, 265 pixels remain, so each
