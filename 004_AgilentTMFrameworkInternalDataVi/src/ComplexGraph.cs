@@ -56,7 +56,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				}
                 // Every trace is assumed to be an XYTrace when disposed.
                 for (int i = 0; i < this.Traces.Count; i++)
-                    ((XYTrace)this.Traces[i]).Dispose();
+                    this.Traces[i].Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -1061,9 +1061,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <returns>the total number of traces this YGraph</returns> 
         public int Add(YTrace trace)
         {
-            // The cast selects the base Add so that the base collection's handling applies. The
-            // return value is whatever the base Add returns.
-            return base.Add((Trace)trace);
+            // The return value is whatever the base Add returns.
+            return base.Add(trace);
         }
 
         /// <summary>
@@ -1072,8 +1071,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <param name="traces">The array of traces to be added.</param>
         public void AddRange(YTrace[] traces)
         {
-            // An array cast of the reference type. No elements are copied here.
-            base.AddRange((Trace[])traces);
+            base.AddRange(traces);
         }
 
         /// <summary>
@@ -1082,7 +1080,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <param name="traces">The <see cref="YTraceCollection"/> to be added.</param>
         public void AddRange(YTraceCollection traces)
         {
-            base.AddRange((TraceCollection)traces);
+            base.AddRange(traces);
         }
         /// <summary>
         /// Copies the entire <see cref="YTraceCollection"/> to a compatible one-dimensional
@@ -1102,7 +1100,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <param name="trace">The <see cref="YTrace"/> to insert.</param> 
         public void Insert(int index, YTrace trace)
         {
-            base.Insert(index, (Trace)trace);
+            base.Insert(index, trace);
         }
 
 
@@ -1150,7 +1148,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         public int Add(SpectrumTrace trace)
         {
             // Goes through the base Trace overload so the base collection handles the add.
-            return base.Add((Trace)trace);
+            return base.Add(trace);
         }
 
         /// <summary>
@@ -1159,7 +1157,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <param name="traces">The array of traces to be added.</param>
         public void AddRange(SpectrumTrace[] traces)
         {
-            base.AddRange((Trace[])traces);
+            base.AddRange(traces);
         }
 
         /// <summary>
@@ -1168,7 +1166,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <param name="traces">The <see cref="SpectrumTraceCollection"/> to be added.</param>
         public void AddRange(SpectrumTraceCollection traces)
         {
-            base.AddRange((TraceCollection)traces);
+            base.AddRange(traces);
         }
         /// <summary>
         /// Copies the entire <see cref="SpectrumTraceCollection"/> to a compatible one-dimensional
@@ -1187,7 +1185,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         /// <param name="trace">The <see cref="SpectrumTrace"/> to insert.</param> 
         public void Insert(int index, SpectrumTrace trace)
         {
-            base.Insert(index, (Trace)trace);
+            base.Insert(index, trace);
         }
     }
     #endregion

@@ -149,7 +149,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			// Spacing for evenly spread points, for example 0 to 100 Hz over 5 points gives 25 Hz.
 			// With a single point the divisor is zero, so the result is infinite, and with an
 			// empty array it is negative.
-			m_autoDeltaD = (double)( (this.XMaxDouble - this.XMinDouble) / (this.PointCount - 1) );
+			m_autoDeltaD = (this.XMaxDouble - this.XMinDouble) / (this.PointCount - 1);
 
 			this.XDataD = new double[this.PointCount];
 			this.YDataD = new double[this.PointCount];

@@ -119,7 +119,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             {
                 // Compares references, so assigning a different Line with the same settings still
                 // causes a redraw.
-                if ((object)m_borderStyle != (object)value)
+                if (m_borderStyle != value)
                 {
                     m_borderStyle = value;
                     if (Parent != null)

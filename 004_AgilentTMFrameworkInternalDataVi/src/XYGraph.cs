@@ -59,7 +59,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				// Every trace in this graph is assumed to be an XYTrace. Any other type would
 				// throw on the cast.
 				for (int i = 0; i < this.Traces.Count; i ++)
-					((XYTrace) this.Traces[i]).Dispose();
+					this.Traces[i].Dispose();
 			}
 			base.Dispose( disposing );
 		}
