@@ -266,14 +266,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 					// if the newCap is less than current count 
 					// we need to toss out the extra points
-					int newCount, newTail;
+					int newCount, copyStart;
 					if (newCap < m_count)
 					{
 						newCount = newCap;
 						// Keep the newest newCap points: start newCap slots behind the tail,
 						// wrapping by oldCap. Example: oldCap 10, tail 3, newCap 4 gives start
 						// (3+10-4)%10 = 9, so slots 9,0,1,2 are copied.
-						newTail = (m_tailIndex + oldCap - newCount) % oldCap;
+						copyStart = (m_tailIndex + oldCap - newCount) % oldCap;
 						
 						// cause traceinfo to change arrays too
 						m_parentTrace.PointCount = newCap;
@@ -284,7 +284,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						newCount = m_count;
 						// Before the buffer wrapped, data starts at slot 0; after it wrapped, the
 						// oldest point is at the tail.
-						newTail = (m_count < oldCap) ? 0 : m_tailIndex;
+						copyStart = (m_count < oldCap) ? 0 : m_tailIndex;
 					}
 					
 					// allocate our array
@@ -292,20 +292,20 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 					double[] newXData = new double[newCap];
 
 					// move data from old array to new
-					int head = 0; // old array
-					int tail = newTail;
-					while (head < newCount) 
+					int newIndex = 0;
+					int oldIndex = copyStart;
+					while (newIndex < newCount) 
 					{
-						newXData[head] = m_parentTrace.XDataD[tail];
-						newYData[head] = m_parentTrace.YDataD[tail];
-						head++;
-						tail = (tail + 1) % oldCap;
+						newXData[newIndex] = m_parentTrace.XDataD[oldIndex];
+						newYData[newIndex] = m_parentTrace.YDataD[oldIndex];
+						newIndex++;
+						oldIndex = (oldIndex + 1) % oldCap;
 					}
 
 					
 					// After copying, data is contiguous from 0, so the next write slot is
 					// newCount, wrapping to 0 when the new buffer is exactly full.
-					m_tailIndex = head % newCap;
+					m_tailIndex = newIndex % newCap;
 
 					// set new fields
 					m_parentTrace.XDataD = newXData;
