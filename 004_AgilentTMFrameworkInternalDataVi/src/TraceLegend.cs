@@ -144,8 +144,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				// The text height is measured on the parent's window, so the parent needs a
 				// created handle.
 				Graphics graph = Graphics.FromHwnd(this.Parent.Handle);
-				SizeF oneTime = graph.MeasureString("Trace Legend", this.Font);
-				float height = 	oneTime.Height;					
+				SizeF textSize = graph.MeasureString("Trace Legend", this.Font);
+				float height = 	textSize.Height;					
 				graph.Dispose();
 				//Added (numOfLines+1)/2 for dual fort TMA
 				return (int)((numOfLines+1)/2*height);
@@ -157,31 +157,31 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		#region internal draw function
 		internal void DrawTraceLegend(Graphics g, GraphBase parent)
 		{
-			SolidBrush bkgHatch = new SolidBrush(this.BackColor);
-			SolidBrush fontHatch = new SolidBrush(this.FontColor);
+			SolidBrush backBrush = new SolidBrush(this.BackColor);
+			SolidBrush fontBrush = new SolidBrush(this.FontColor);
 			Pen pen = new Pen(this.Border.Color, this.Border.Thickness);
 			pen.DashStyle = this.Border.DashStyle;
 			try
 			{
 				string title = "Trace Legend";
 
-				g.FillRectangle(bkgHatch,parent.TraceLegend.Bound); 
+				g.FillRectangle(backBrush,parent.TraceLegend.Bound); 
 
 				if (this.Border.Visible == true )
 					g.DrawRectangle(pen, parent.TraceLegend.Bound); //DrawRectangle draws a rectangle specified by a Rectangle structure.
 
 				this.LineCount = 0;
-				SizeF oneTime = g.MeasureString(title, this.Font);
+				SizeF textSize = g.MeasureString(title, this.Font);
 				// Only the line count and line height are set up here; the per-trace entries are
 				// not drawn in this method.
-				this.LineHeight = oneTime.Height;
+				this.LineHeight = textSize.Height;
 			}
 			finally
 			{
-				if(bkgHatch != null)
-					bkgHatch.Dispose();
-				if(fontHatch != null)
-					fontHatch.Dispose();
+				if(backBrush != null)
+					backBrush.Dispose();
+				if(fontBrush != null)
+					fontBrush.Dispose();
 				if(pen != null)
 					pen.Dispose();
 			}
