@@ -36,19 +36,19 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			{
 				// These must match a Marker constructor in order: shape, horizontal line, vertical
 				// line, visible, then five strings.
-				Type [] types1 = new Type []
+				Type [] types = new Type []
 				{
 					typeof(Shape), typeof(Line), typeof(Line), typeof(bool),
 					typeof(string), typeof(string), typeof(string),
 					typeof(string), typeof(string)
 				};				
-				ConstructorInfo constructorInfo1 =
-					typeof(Marker).GetConstructor(types1);
+				ConstructorInfo constructorInfo =
+					typeof(Marker).GetConstructor(types);
 
 				Marker pMarker = (Marker) value;
 				// The argument order follows the type list above. Changing one without the other
 				// breaks designer serialization.
-				return new InstanceDescriptor(constructorInfo1,
+				return new InstanceDescriptor(constructorInfo,
 					new object[] {  pMarker.Shape, pMarker.HorizontalLine,
 									pMarker.VerticalLine, pMarker.Visible,
 									pMarker.XFormat, pMarker.XUnits,

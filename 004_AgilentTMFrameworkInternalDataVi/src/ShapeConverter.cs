@@ -37,27 +37,27 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			{
 				// These types must match a public Shape constructor exactly, in order. If none
 				// matches, the constructor lookup returns null.
-				Type [] types1 = new Type []
+				Type [] types = new Type []
 				{
 					typeof(System.Drawing.Color),typeof(ShapeStyle),typeof(ShapeSize),
                     typeof(float),typeof(bool),typeof(bool),typeof(bool)
 				};				
-				ConstructorInfo constructorInfo1 =
-					typeof(Shape).GetConstructor(types1);
+				ConstructorInfo constructorInfo =
+					typeof(Shape).GetConstructor(types);
 
-				Shape pDes1 = (Shape) value;
+				Shape shape = (Shape) value;
 
 
 				// The values must appear in the same order as the type list above: colour, style,
 				// size, thickness, visible, then the two user-set flags.
-				return new InstanceDescriptor(constructorInfo1,
-					new object[] { pDes1.Color,
-                                     pDes1.Type,
-                                     pDes1.Size,
-                                     pDes1.LineThickness,
-									 pDes1.Visible,
-									 pDes1.ShapeSetByUser,
-									 pDes1.ColorSetByUser
+				return new InstanceDescriptor(constructorInfo,
+					new object[] { shape.Color,
+                                     shape.Type,
+                                     shape.Size,
+                                     shape.LineThickness,
+									 shape.Visible,
+									 shape.ShapeSetByUser,
+									 shape.ColorSetByUser
 								   }
 					);
 					
