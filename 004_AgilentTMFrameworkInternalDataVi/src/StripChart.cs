@@ -389,10 +389,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             if(bottomChanged)
             {
                 // Maintain the visible Min-Max Range
-                double deltaX = this.XAxis.MaxValue - this.XAxis.MinValue + 1;
+                double width = this.XAxis.MaxValue - this.XAxis.MinValue + 1;
                 double maxXValueOfAllTraces = GetMaxXValueOfAllTraces();
                 double newMax = Math.Max(maxXValueOfAllTraces, this.XAxis.MaxValue);
-                this.XAxis.MinV = newMax - deltaX + 1;
+                this.XAxis.MinV = newMax - width + 1;
                 this.XAxis.MaxV = newMax;
             }
 
