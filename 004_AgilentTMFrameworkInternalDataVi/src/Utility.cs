@@ -667,11 +667,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 			 input = Math.Abs(input);
 			 double value;
-			 double exponentVlaue;
+			 double exponentValue;
 			 
 			if(input > 1)
 			{
-				exponentVlaue = (int)Math.Log10(input);
+				exponentValue = (int)Math.Log10(input);
 
 				value = Math.Log10(input) - (int)Math.Log10(input);
 			}
@@ -680,7 +680,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				// For magnitudes up to 1, the exponent is taken one lower so the mantissa stays at
 				// or above 1. For 0.05, the exponent is -2 and the mantissa is 5.
 				value = Math.Log10(input) -((int)Math.Log10(input)-1);
-				exponentVlaue = (int)Math.Log10(input)-1;
+				exponentValue = (int)Math.Log10(input)-1;
 			}
 
 			double retValue = Math.Pow(10, value);
@@ -705,7 +705,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 			retValue = retValue / Math.Pow(10, (sig-1));
 
-			double dRetValue = retValue * Math.Pow(10, exponentVlaue);
+			double dRetValue = retValue * Math.Pow(10, exponentValue);
 			if(isPositive == false)
 			{
 				// The sign is restored last, so rounding works on the magnitude: a negative input
