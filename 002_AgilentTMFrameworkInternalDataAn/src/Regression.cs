@@ -1244,11 +1244,11 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 // are reported as out-of-range input.
                 if((xyData[i] < 0) && (c1 != Math.Floor(c1))) 
                 {				
-                    throw new System.ArgumentOutOfRangeException("xyData", (double) xyData[i], ResMgr.GetString("ArgEx_NegRaisedToNonInt"));
+                    throw new System.ArgumentOutOfRangeException("xyData", xyData[i], ResMgr.GetString("ArgEx_NegRaisedToNonInt"));
                 }
                 else if((xyData[i] == 0) && (c1 < 0)) 
                 {
-                    throw new System.ArgumentOutOfRangeException("xyData", (double) xyData[i], ResMgr.GetString("ArgEx_ZeroRaisedToNeg"));
+                    throw new System.ArgumentOutOfRangeException("xyData", xyData[i], ResMgr.GetString("ArgEx_ZeroRaisedToNeg"));
                 }  
 
                 // The fitted curve is y = c0·x^c1, evaluated at the original x values.
@@ -1364,11 +1364,11 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 
                 if((points[k] < 0) && (c1 != Math.Floor(c1))) 
                 {				
-                    throw new System.ArgumentOutOfRangeException("xyData", (double) points[k], ResMgr.GetString("ArgEx_NegRaisedToNonInt"));
+                    throw new System.ArgumentOutOfRangeException("xyData", points[k], ResMgr.GetString("ArgEx_NegRaisedToNonInt"));
                 }
                 else if((points[k] == 0) && (c1 < 0)) 
                 {
-                    throw new System.ArgumentOutOfRangeException("xyData", (double) points[k], ResMgr.GetString("ArgEx_ZeroRaisedToNeg"));
+                    throw new System.ArgumentOutOfRangeException("xyData", points[k], ResMgr.GetString("ArgEx_ZeroRaisedToNeg"));
                 }  
 
                 // The power curve is evaluated at the x values stored at even indexes of the
@@ -1465,11 +1465,11 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 
                 if((points[i] < 0) && (c1 != Math.Floor(c1))) 
                 {				
-                    throw new System.ArgumentOutOfRangeException("xyData", (double) points[i], ResMgr.GetString("ArgEx_NegRaisedToNonInt"));
+                    throw new System.ArgumentOutOfRangeException("xyData", points[i], ResMgr.GetString("ArgEx_NegRaisedToNonInt"));
                 }
                 else if((points[i] == 0) && (c1 < 0)) 
                 {
-                    throw new System.ArgumentOutOfRangeException("xyData", (double) points[i], ResMgr.GetString("ArgEx_ZeroRaisedToNeg"));
+                    throw new System.ArgumentOutOfRangeException("xyData", points[i], ResMgr.GetString("ArgEx_ZeroRaisedToNeg"));
                 }  
 
                 xyFittedData[i, k+1] = c0 * Math.Pow(points[j], c1);
