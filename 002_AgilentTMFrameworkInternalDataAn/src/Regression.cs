@@ -2131,29 +2131,27 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 
             //Calculate Goodness of Fit
 		
-            double[] x_y_squared = new double[numpoints]; 
-            // Despite their names, these arrays hold the observed and fitted y values themselves,
-            // not their squares.
-            double[] fitted_y_squared = new double[numpoints];
+            double[] observedY = new double[numpoints]; 
+            double[] fittedY = new double[numpoints];
             double yMean, diff = 0.0, sumOfRes = 0.0, sumOfTotal = 0.0;
             goodness = 0.0;
 
             for (int i0 = 0; i0 < numpoints; i0++)
-                x_y_squared[i0] = xyData[i0, 1];
+                observedY[i0] = xyData[i0, 1];
             
             for (int i1 = 0; i1 < numpoints; i1++)
-                fitted_y_squared[i1] = outputArray[i1, 1];
+                fittedY[i1] = outputArray[i1, 1];
 
-            yMean = Statistics.Mean(x_y_squared);         // average (mean) of yi-values 
+            yMean = Statistics.Mean(observedY);         // average (mean) of yi-values 
 
             // sumOfRes is the spread of the fitted values about the observed mean (explained
             // variation). sumOfTotal is the spread of the observed values about that mean.
             for (int i2 = 0; i2 < numpoints; i2++)
             {		       
-                diff = fitted_y_squared[i2] - yMean;    // difference
+                diff = fittedY[i2] - yMean;    // difference
                 sumOfRes = sumOfRes + (diff * diff);    // sum over all i's
 
-                diff = x_y_squared[i2] - yMean;
+                diff = observedY[i2] - yMean;
                 sumOfTotal += diff * diff;              // sum over all i's
             }
 
