@@ -1916,15 +1916,14 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 
             // Perform linear regression ///////////////////////////////////////
                 index = 0;
-                double Zero = 0;
                 
                 // initialize variables
-                yE2 = Zero;
-                yE  = Zero;
-                xE  = Zero;
-                xE2 = Zero;
-                xE2_m_xE_sq = Zero;
-                xy    = Zero;
+                yE2 = 0;
+                yE  = 0;
+                xE  = 0;
+                xE2 = 0;
+                xE2_m_xE_sq = 0;
+                xy    = 0;
 
                 // The buffer is pinned so the raw pointer stays valid while the garbage collector
                 // runs. Each iteration reads one x/y pair and advances by two doubles.
