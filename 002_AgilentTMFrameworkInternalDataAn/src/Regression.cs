@@ -2044,7 +2044,6 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         {
 
             int numpoints; 				// number of points
-            int ord_plus_1;             // number of equations
             
             // numpoints is half the total element count, which for an n×2 array is the row count.
             numpoints = xyData.Length/2;
