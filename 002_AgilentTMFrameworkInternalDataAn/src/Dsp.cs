@@ -995,11 +995,11 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 				throw new ArgumentOutOfRangeException(errorMsg);
 			}
 			
-			Complex[] returnArAy = new Complex[array.Length];
+			Complex[] returnArray = new Complex[array.Length];
 
 			using (DspInput input = new DspInput())
 			{
-				array.CopyTo(returnArAy, 0);
+				array.CopyTo(returnArray, 0);
 
 				// Two doubles are allocated per point for the interleaved complex layout.
 				input.Alloc = array.Length * 2;
@@ -1010,7 +1010,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 
 				// The complex Rectangular path likewise makes only the window call, with no half
 				// swap.
-				fixed (Complex* currentArray = returnArAy)
+				fixed (Complex* currentArray = returnArray)
 				{
 					input.Data = (double*)currentArray;
 					dspResult = DspApi.dspi_window2(input, (int)WindowType.Rectangular, (int)scaleType, windowLength);
@@ -1020,7 +1020,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 					throw new DspException(ResMgr.GetString("DspEX_InvalidArgument"));
 			}
 
-			return returnArAy;
+			return returnArray;
 		}
 
 		/// <summary>
