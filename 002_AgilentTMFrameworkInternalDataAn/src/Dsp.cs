@@ -1571,20 +1571,20 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 			int arrLength;
 			arrLength = array.Length;
 			
-			Complex[] doubleArr;
-			doubleArr = new Complex[arrLength];
+			Complex[] complexArray;
+			complexArray = new Complex[arrLength];
 
 			// Each real sample becomes a complex point with a zero imaginary part, so real and
 			// complex inputs can share one transform path.
 			for (int loop = 0; loop < arrLength; loop++)
 			{
-				doubleArr[loop].Real = array[loop];
-				doubleArr[loop].Imaginary = 0;
+				complexArray[loop].Real = array[loop];
+				complexArray[loop].Imaginary = 0;
 			}
 
-			// The copy is skipped here because doubleArr is a fresh local array built from the
+			// The copy is skipped here because complexArray is a fresh local array built from the
 			// real input, so overwriting it in place affects no caller data.
-			return FFT(doubleArr, direction, unitInterval, false, out startPoint, out stopPoint);
+			return FFT(complexArray, direction, unitInterval, false, out startPoint, out stopPoint);
 		}
 
 		/// <summary>
