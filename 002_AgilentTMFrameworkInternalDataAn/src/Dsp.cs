@@ -239,8 +239,8 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 				// The Y data is copied so that the array overload works on its own buffer.
 				double[] inputData = new double[waveform.Length];
 
-				double[] wavformData = waveform.GetYData();
-				wavformData.CopyTo(inputData, 0);
+				double[] waveformData = waveform.GetYData();
+				waveformData.CopyTo(inputData, 0);
 				
 				// The array overload repeats the argument checks and performs the native
 				// windowing.
@@ -450,8 +450,8 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 			{
 				double[] inputData = new double[waveform.Length];
 
-				double[] wavformData = waveform.GetYData();
-				wavformData.CopyTo(inputData, 0);
+				double[] waveformData = waveform.GetYData();
+				waveformData.CopyTo(inputData, 0);
 				
 				newData = Blackman(inputData, scaleType, windowLength);
 			}
@@ -658,8 +658,8 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 			{
 				double[] inputData = new double[waveform.Length];
 
-				double[] wavformData = waveform.GetYData();
-				wavformData.CopyTo(inputData, 0);
+				double[] waveformData = waveform.GetYData();
+				waveformData.CopyTo(inputData, 0);
 				
 				newData = Hamming(inputData, scaleType, windowLength);
 			}
@@ -866,8 +866,8 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 			{
 				double[] inputData = new double[waveform.Length];
 
-				double[] wavformData = waveform.GetYData();
-				wavformData.CopyTo(inputData, 0);
+				double[] waveformData = waveform.GetYData();
+				waveformData.CopyTo(inputData, 0);
 				
 				newData = Hanning(inputData, scaleType, windowLength);
 			}
@@ -1075,8 +1075,8 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 			{
 				double[] inputData = new double[waveform.Length];
 
-				double[] wavformData = waveform.GetYData();
-				wavformData.CopyTo(inputData, 0);
+				double[] waveformData = waveform.GetYData();
+				waveformData.CopyTo(inputData, 0);
 				
 				// The array overload performs the validation and the native call. The time axis is
 				// copied from the input waveform.
@@ -1243,10 +1243,10 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 			// Only the Y values are convolved. The time axes are not combined point by point.
 			double[] array1Cpy = new double[waveform1.Length];
 			double[] array2Cpy = new double[waveform2.Length];
-			double[] wavformData1 = waveform1.GetYData();
-			double[] wavformData2 = waveform2.GetYData();
-			wavformData1.CopyTo(array1Cpy, 0);
-			wavformData2.CopyTo(array2Cpy, 0);
+			double[] waveformData1 = waveform1.GetYData();
+			double[] waveformData2 = waveform2.GetYData();
+			waveformData1.CopyTo(array1Cpy, 0);
+			waveformData2.CopyTo(array2Cpy, 0);
 
 			// The result has waveform1.Length + waveform2.Length - 1 points.
 			double[] convolvedArray = Dsp.Convolve(array1Cpy, array2Cpy);
@@ -1457,10 +1457,10 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 
 			double[] array1Cpy = new double[waveform1.Length];
 			double[] array2Cpy = new double[waveform2.Length];
-			double[] wavformData1 = waveform1.GetYData();
-			double[] wavformData2 = waveform2.GetYData();
-			wavformData1.CopyTo(array1Cpy, 0);
-			wavformData2.CopyTo(array2Cpy, 0);
+			double[] waveformData1 = waveform1.GetYData();
+			double[] waveformData2 = waveform2.GetYData();
+			waveformData1.CopyTo(array1Cpy, 0);
+			waveformData2.CopyTo(array2Cpy, 0);
 			
 			// The real overload does the work, so the result has waveform1.Length +
 			// waveform2.Length - 1 points.
