@@ -414,19 +414,19 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 throw new InvalidOperationException(message);
             }
 
-            Complex tempValue = 0;
+            Complex sum = 0;
 
             // Obtain the sum of the values along the matrix's main diagonal
             for (int diag_index = 0; diag_index < Math.Min(m_numRows, m_numColumns); diag_index++)
             {
                 // The real and imaginary sums are accumulated separately on a local value copy, so
                 // the matrix's own diagonal is left untouched.
-                tempValue.Real = tempValue.Real + m_array[diag_index, diag_index].Real;
-                tempValue.Imaginary = tempValue.Imaginary + m_array[diag_index, diag_index].Imaginary;
+                sum.Real = sum.Real + m_array[diag_index, diag_index].Real;
+                sum.Imaginary = sum.Imaginary + m_array[diag_index, diag_index].Imaginary;
             }
 
             // Return the sum.
-            return tempValue;
+            return sum;
         }
 
         /// <summary>
@@ -442,15 +442,15 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             for (int col = 0; col < m_numColumns; col++)
             {
                 // Obtain the sum of the absolute value of the matricxs elements
-                double temp = 0d;
+                double columnSum = 0d;
             
                 for (int row = 0; row < m_numRows; row++)
                 {
-                    temp = temp + EngMath.Abs(m_array[row, col]);
+                    columnSum = columnSum + EngMath.Abs(m_array[row, col]);
                 }
                 // maxSum starts at 0, which is safe because every column sum of magnitudes is
                 // non-negative.
-                maxSum = Math.Max(maxSum, temp);
+                maxSum = Math.Max(maxSum, columnSum);
             }
             return maxSum;
         }
@@ -1479,12 +1479,12 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
 
                 // The determinant is the product of the U diagonal times the swap sign, for
                 // example pivots 2 and 3 with one row swap give -6.
-                Complex tempValue = pivotSign;
+                Complex determinant = pivotSign;
                 for (int i = 0; i < LU.NumColumns; i++)
                 {
-                    tempValue *= LU[i, i];
+                    determinant *= LU[i, i];
                 }
-                return tempValue;
+                return determinant;
             }
 
             /// <summary>
