@@ -1378,32 +1378,32 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                         arrayMatrix[i, j] = tempRow[j];
                     }
 
-                    int rowNum = j;
+                    int pivotRow = j;
                     for (int i = j + 1; i < numRows; i++)
                     {
                         // Partial pivoting picks the row at or below j whose reduced column value
                         // has the largest magnitude, which keeps the later divisions by the pivot
                         // as well conditioned as this column allows.
-                        if (EngMath.Abs(tempColumn[i]) > EngMath.Abs(tempColumn[rowNum]))
+                        if (EngMath.Abs(tempColumn[i]) > EngMath.Abs(tempColumn[pivotRow]))
                         {
-                            rowNum = i;
+                            pivotRow = i;
                         }
                     }
 
-                    if (rowNum != j)
+                    if (pivotRow != j)
                     {
                         for (int k = 0; k < numColumns; k++)
                         {
-                            Complex temp = arrayMatrix[rowNum, k];
-                            arrayMatrix[rowNum, k] = arrayMatrix[j, k];
+                            Complex temp = arrayMatrix[pivotRow, k];
+                            arrayMatrix[pivotRow, k] = arrayMatrix[j, k];
                             arrayMatrix[j, k] = temp;
                         }
 
                         // pivotVector records which original row now sits in each position, and
                         // every swap flips pivotSign, so the determinant can restore the sign that
                         // row exchanges introduce.
-                        int tmpPivot = pivotVector[rowNum];
-                        pivotVector[rowNum] = pivotVector[j];
+                        int tmpPivot = pivotVector[pivotRow];
+                        pivotVector[pivotRow] = pivotVector[j];
                         pivotVector[j] = tmpPivot;
                         pivotSign = -pivotSign;
                     }
