@@ -41,7 +41,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             double[] dOutArray = new double[array.Length];
             // The DspInput is disposed when this block exits, including when the range check or
             // the return-code check throws.
-            using (DspInput ipv = new DspInput())
+            using (DspInput input = new DspInput())
             {                
                 
                 // The input is copied first because the native routine reads and writes through
@@ -50,7 +50,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 array.CopyTo(dOutArray, 0);
                 // Points tells the native routine how many values to process in place; it must
                 // equal the pinned buffer's length.
-                ipv.Points = array.Length;
+                input.Points = array.Length;
                 for (int i = 0; i < dOutArray.Length; i++)
                 {
                     // The range check runs on the copy before the native call, so one out-of-range
@@ -61,12 +61,12 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 }
                 int iRet;
                 // Pinning keeps the garbage collector from moving dOutArray while the native
-                // routine holds its address; the pointer stored in ipv.Data must not be used after
+                // routine holds its address; the pointer stored in input.Data must not be used after
                 // this block ends.
                 fixed (double* pOutArray = dOutArray)
                 {
-                    ipv.Data = pOutArray;
-                    iRet = DspApi.dspi_besi0(ipv);
+                    input.Data = pOutArray;
+                    iRet = DspApi.dspi_besi0(input);
                 }
 
                 // A negative return code from the native routine is reported as an
@@ -101,21 +101,21 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 throw (new ArgumentException(msg));
             }
             double[] dOutArray = new double[array.Length];
-            using (DspInput ipv = new DspInput())
+            using (DspInput input = new DspInput())
             {
                
                 // The native routine overwrites this copy with the results, so the caller's array
                 // keeps its original values. Unlike I0, no range check is made here; any real
                 // value is passed through.
                 array.CopyTo(dOutArray, 0);
-                ipv.Points = array.Length;
+                input.Points = array.Length;
                 int iRet;
                 fixed (double* pOutArray = dOutArray)
                 {
-                    ipv.Data = pOutArray;
+                    input.Data = pOutArray;
                     // Pinned only for the duration of the native call; the buffer address is not
-                    // valid in ipv.Data after the fixed block.
-                    iRet = DspApi.dspi_besj0(ipv);
+                    // valid in input.Data after the fixed block.
+                    iRet = DspApi.dspi_besj0(input);
                 }
 
                 if (iRet < 0)
@@ -148,18 +148,18 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 throw (new ArgumentException(msg));
             }
             double[] dOutArray = new double[array.Length];
-            using (DspInput ipv = new DspInput())
+            using (DspInput input = new DspInput())
             {
 
                 // Same in-place pattern as J0: the copy is both input and output for the native
                 // routine.
                 array.CopyTo(dOutArray, 0);
-                ipv.Points = array.Length;
+                input.Points = array.Length;
                 int iRet;
                 fixed (double* pOutArray = dOutArray)
                 {
-                    ipv.Data = pOutArray;
-                    iRet = DspApi.dspi_besj1(ipv);
+                    input.Data = pOutArray;
+                    iRet = DspApi.dspi_besj1(input);
                 }
 
                 if (iRet < 0)
@@ -192,19 +192,19 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 throw (new ArgumentException(msg));
             }
             double[] dOutArray = new double[array.Length];
-            using (DspInput ipv = new DspInput())
+            using (DspInput input = new DspInput())
             {
 
                 // Same in-place pattern as J0: the copy is both input and output. Values at or
                 // below zero are not rejected here, so their handling is left to the native
                 // routine and its return code.
                 array.CopyTo(dOutArray, 0);
-                ipv.Points = array.Length;
+                input.Points = array.Length;
                 int iRet;
                 fixed (double* pOutArray = dOutArray)
                 {
-                    ipv.Data = pOutArray;
-                    iRet = DspApi.dspi_besy0(ipv);
+                    input.Data = pOutArray;
+                    iRet = DspApi.dspi_besy0(input);
                 }
 
                 if (iRet < 0)
@@ -238,18 +238,18 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 throw (new ArgumentException(msg));
             }
             double[] dOutArray = new double[array.Length];
-            using (DspInput ipv = new DspInput())
+            using (DspInput input = new DspInput())
             {
 
                 // Same in-place pattern as Y0: the copy is both input and output, and non-positive
                 // values are passed to the native routine unchecked.
                 array.CopyTo(dOutArray, 0);
-                ipv.Points = array.Length;
+                input.Points = array.Length;
                 int iRet;
                 fixed (double* pOutArray = dOutArray)
                 {
-                    ipv.Data = pOutArray;
-                    iRet = DspApi.dspi_besy1(ipv);
+                    input.Data = pOutArray;
+                    iRet = DspApi.dspi_besy1(input);
                 }
 
                 if (iRet < 0)
