@@ -62,12 +62,12 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             if (a > b)
             {
                 // Rounds both arguments to the nearest integer, then takes the lower bound of the
-                // falling product a*(a-1)*...*(a-b+1). For a = 5, b = 2: x = 4, so y = 4*5 = 20
-                // and the result is 20 / 2! = 10.
-                int x = (int)(a + 0.5) - (int)(b + 0.5) + 1;
-                double y = Factorial(a, x);
-                double z = Factorial(b);
-                value = y / z;
+                // falling product a*(a-1)*...*(a-b+1). For a = 5, b = 2: start = 4, so product =
+                // 4*5 = 20 and the result is 20 / 2! = 10.
+                int start = (int)(a + 0.5) - (int)(b + 0.5) + 1;
+                double product = Factorial(a, start);
+                double bFactorial = Factorial(b);
+                value = product / bFactorial;
             }
             else
             {
@@ -86,12 +86,12 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             // r equal to n throws rather than giving 1.
             if (n > r)
             {
-                // Same rounding and falling product as Binomial. For n = 6, r = 2: x = 5, y = 5*6
-                // = 30, and 30 / 2 = 15.
-                int x = (int)(n + 0.5) - (int)(r + 0.5) + 1;
-                double y = Factorial(n, x);
-                double z = Factorial(r);
-                value = y / z;
+                // Same rounding and falling product as Binomial. For n = 6, r = 2: start = 5,
+                // product = 5*6 = 30, and 30 / 2 = 15.
+                int start = (int)(n + 0.5) - (int)(r + 0.5) + 1;
+                double product = Factorial(n, start);
+                double rFactorial = Factorial(r);
+                value = product / rFactorial;
             }
             else
             {
@@ -551,9 +551,9 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             if (n > r)
             {
                 // Rounds both arguments, then multiplies from n - r + 1 up to n. For n = 5, r = 2:
-                // x = 4, so the result is 4*5 = 20.
-                int x = (int)(n + 0.5) - (int)(r + 0.5) + 1;
-                value = Factorial(n, x);
+                // start = 4, so the result is 4*5 = 20.
+                int start = (int)(n + 0.5) - (int)(r + 0.5) + 1;
+                value = Factorial(n, start);
             }
             else
             {
