@@ -2101,18 +2101,18 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                  
                     
             // put soln matrix into coeffValue
-            double[] values = new double[order+1];
+            double[] coefficients = new double[order+1];
             
             // The solution column is copied out so coeffValue[i] is the coefficient of x^i, with
             // the constant term first.
             for (i = 0; i <= order; i++)
-                values[i] = x.InternalArray[i,0];
+                coefficients[i] = x.InternalArray[i,0];
             
-            coeffValue = values;
+            coeffValue = coefficients;
                     
             //   Fitted Data set is in xyData(x vals) and outputArray(fitter Y vals.)
                                
-            double[,] valarray = new double[numpoints,2];
+            double[,] fitted = new double[numpoints,2];
 
             // Each fitted y starts at zero and accumulates coeff[j]·x^j over all powers. The x
             // column is rewritten on every j pass with the same value.
@@ -2120,12 +2120,12 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
             {
                 for(j=0;j<= order;j++)
                 {
-                    valarray[i,0] = xyData[i,0];
-                    valarray[i,1] += coeffValue[j]*Math.Pow(xyData[i,0],j);
+                    fitted[i,0] = xyData[i,0];
+                    fitted[i,1] += coeffValue[j]*Math.Pow(xyData[i,0],j);
                 }
             }     
 
-            outputArray = valarray;
+            outputArray = fitted;
 
             //Calculate Goodness of Fit
 		
