@@ -1701,7 +1701,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 string err = string.Format(ResMgr.GetString("ArgEx_EmptyArray"), "yData");
                 throw new System.ArgumentException(err);
             }
-            double[,] points, val;
+            double[,] points, outputArray;
             int length = xData.Length + yData.Length;
             // Rows are filled from both arrays by index, so the pair count assumes xData and yData
             // have equal length.
@@ -1714,7 +1714,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 j = 0;
             }
 
-            CommonPolynomialRegression(points, order, out coeffValue, out goodness, out val);
+            CommonPolynomialRegression(points, order, out coeffValue, out goodness, out outputArray);
         }
 
         /// <summary>
@@ -1804,7 +1804,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
         [CLSCompliant(false)]
         public static void PolynomialRegression(double[,] xyData, int order, out double[] coeffValue, out double goodness)
         {
-            double[,] val;
+            double[,] outputArray;
 			if (xyData == null)
 				throw new System.ArgumentNullException("xyData");
             
@@ -1814,7 +1814,7 @@ namespace Agilent.TMFrameworkInternal.DataAnalysis
                 throw new System.ArgumentException(err);
             }
             
-            CommonPolynomialRegression(xyData, order, out coeffValue, out goodness, out val);
+            CommonPolynomialRegression(xyData, order, out coeffValue, out goodness, out outputArray);
         }
         /// <summary>
         /// Performs a polynomial regression on the xy data array by fitting a curve to the points in the array.
