@@ -63,7 +63,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			}
 
 			// Blocks until the dropdown is closed, which happens through CloseDropDown in
-			// ValueChanged or when the service dismisses it.
+			// ListLostFocus or when the service dismisses it.
 			m_edSvc.DropDownControl(m_checkedListBox);
 
 			//combine the checked items into the new value
@@ -118,7 +118,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				if(m_checkedListBox.ClientRectangle.Contains(e.X,e.Y))
 				{
 					//if it was it was a valid click, so setup to catch LostFocus next
-					m_checkedListBox.LostFocus +=  new EventHandler(ValueChanged);
+					m_checkedListBox.LostFocus +=  new EventHandler(ListLostFocus);
 					//doing this ensures that we only catch the first LostFocus after a valid click
 					//have to do this because there is a timing issue:  The LostFocus event
 					//will occur after the mouse down event, we just cant' detect lost focus here.
@@ -129,7 +129,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			}
 		}
 
-		private void ValueChanged(Object sender,EventArgs e)
+		private void ListLostFocus(Object sender,EventArgs e)
 		{
 			//here is when we finally detect that the editor has lost focus and
 			//we need to close the dropdown and resume control to windows
