@@ -341,8 +341,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 // The values come in groups of nine per decade. Index 0 of each group gets a label
                 // first, then index 4, then the rest, so when labels crowd out the others the most
                 // important ones are still kept.
-                double[] Arr = Graticule.GetXAxisLogDataValues(parent);
-                if (Arr.Length > 0)
+                double[] logValues = Graticule.GetXAxisLogDataValues(parent);
+                if (logValues.Length > 0)
                 {
                     using (Pen wallPen = (Pen)graticulePen.Clone() )
                     using (SolidBrush tickLabelBrush = new SolidBrush(this.TickLabels.Color))
@@ -352,7 +352,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                         string testString = "abefilrwABEFILRW";
                         // The average character width is estimated from a mixed sample string and
                         // used as the minimum gap between labels.
-                        float averageStringWidth = ((float)g.MeasureString(testString, this.TickLabels.Font).Width / testString.Length);
+                        float averageStringWidth = g.MeasureString(testString, this.TickLabels.Font).Width / testString.Length;
 
                         float shiftOffset = averageStringWidth;
 
@@ -370,75 +370,75 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
                         // The first pass labels only the first value of each group of nine,
                         // skipping any that would overlap an earlier label.
-                        for (int i = 0; i < Arr.Length; i += 9)
+                        for (int i = 0; i < logValues.Length; i += 9)
                         {
-                            if (Arr[i] <= this.MinValue) continue;
+                            if (logValues[i] <= this.MinValue) continue;
 
-                            int xPos = parent.Scaler.XLogDataToPix(Arr[i]);
-                            string text = GetTickLabelStringForDataValue(Arr[i]);
+                            int xPos = parent.Scaler.XLogDataToPix(logValues[i]);
+                            string text = GetTickLabelStringForDataValue(logValues[i]);
                             SizeF textSize = g.MeasureString(text, this.TickLabels.Font);
                             PointF textPos = new PointF(xPos - textSize.Width / 2, minRect.Y);
                             RectangleF textRect = new RectangleF(textPos, textSize);
                             textRect.Width += shiftOffset;
-                            bool flag = false;
+                            bool overlaps = false;
                             foreach (RectangleF rect in rects)
                             {
-                                flag = textRect.IntersectsWith(rect);
-                                if (flag == true)
+                                overlaps = textRect.IntersectsWith(rect);
+                                if (overlaps == true)
                                     break;
                             }
-                            if (flag == false)
+                            if (overlaps == false)
                             {
                                 g.DrawString(text, this.TickLabels.Font, tickLabelBrush, textRect);
                                 g.DrawLine(wallPen, new Point(xPos, parent.PlotArea.Bound.Bottom), new Point(xPos, (int)textRect.Y + 1));
                                 rects.Add(textRect);
                             }
                         }
-                        for (int i = 4; i < Arr.Length; i += 9)
+                        for (int i = 4; i < logValues.Length; i += 9)
                         {
-                            if (Arr[i] <= this.MinValue) continue;
+                            if (logValues[i] <= this.MinValue) continue;
 
                             // Index 0 of each group was already handled in the first pass; this
                             // check prevents drawing it twice.
                             if (i % 9 == 0)
                                 continue;
 
-                            int xPos = parent.Scaler.XLogDataToPix(Arr[i]);
-                            string text = GetTickLabelStringForDataValue(Arr[i]);
+                            int xPos = parent.Scaler.XLogDataToPix(logValues[i]);
+                            string text = GetTickLabelStringForDataValue(logValues[i]);
                             SizeF textSize = g.MeasureString(text, this.TickLabels.Font);
                             PointF textPos = new PointF(xPos - textSize.Width / 2, minRect.Y);
                             RectangleF textRect = new RectangleF(textPos, textSize);
                             textRect.Width += shiftOffset;
-                            bool flag = false;
+                            bool overlaps = false;
                             foreach (RectangleF rect in rects)
                             {
-                                flag = textRect.IntersectsWith(rect);
-                                if (flag == true)
+                                overlaps = textRect.IntersectsWith(rect);
+                                if (overlaps == true)
                                     break;
                             }
-                            if (flag == false)
+                            if (overlaps == false)
                             {
                                 g.DrawString(text, this.TickLabels.Font, tickLabelBrush, textRect);
                                 g.DrawLine(wallPen, new Point(xPos, parent.PlotArea.Bound.Bottom), new Point(xPos, (int)textRect.Y + 1));
                                 rects.Add(textRect);
                             }
                         }
-                        bool flag1 = false;
+                        bool anyOverlaps = false;
                         // The remaining values are all-or-nothing: pass j = 0 only tests for
                         // overlaps, and pass j = 1 draws them all only when none of them collide.
                         for (int j = 0; j <= 1; j++)
                         {
-                            for (int i = 1; i < Arr.Length; i++)
+                            for (int i = 1; i < logValues.Length; i++)
                             {
-                                if (Arr[i] <= this.MinValue) continue;
+                                if (logValues[i] <= this.MinValue) continue;
 
                                 // Values at group offsets 0 and 4 were placed in the two earlier
                                 // passes.
                                 if (i % 9 == 0 || (i >= 4 && (i - 4) % 9 == 0))
                                     continue;
 
-                                int xPos = parent.Scaler.XLogDataToPix(Arr[i]);
-                                string text = GetTickLabelStringForDataValue(Arr[i]);
+                                int xPos = parent.Scaler.XLogDataToPix(logValues[i]);
+                                string text = GetTickLabelStringForDataValue(logValues[i]);
                                 SizeF textSize = g.MeasureString(text, this.TickLabels.Font);
                                 PointF textPos = new PointF(xPos - textSize.Width / 2, minRect.Y);
                                 RectangleF textRect = new RectangleF(textPos, textSize);
@@ -448,14 +448,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                                 {
                                     foreach (RectangleF rect in rects)
                                     {
-                                        flag1 = textRect.IntersectsWith(rect);
-                                        if (flag1 == true)
+                                        anyOverlaps = textRect.IntersectsWith(rect);
+                                        if (anyOverlaps == true)
                                             break;
                                     }
                                     // One collision cancels every remaining label; the rectangles
                                     // already collected for this set are left in the list, but
                                     // nothing reads them after this.
-                                    if (flag1 == true)
+                                    if (anyOverlaps == true)
                                         break;
                                     rects.Add(textRect);
                                 }
@@ -465,7 +465,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                                     g.DrawLine(wallPen, new Point(xPos, parent.PlotArea.Bound.Bottom), new Point(xPos, (int)textRect.Y + 1));
                                 }
                             }
-                            if (flag1 == true)
+                            if (anyOverlaps == true)
                                 break;
                         }
                     }
@@ -492,10 +492,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			if (Parent.XAxis != null)
 			{
 				string formatString = String.Format("{{0:{0}}}", TickLabels.ParsedFormat);
-				// The MinValue text is stored in frmtMax (and MaxValue in frmtMin); despite the
-				// names, the min label gets the MinValue text.
-				string frmtMax = GetFormattedValueNearBound(formatString, MinValue);
-                string tickLabelTextMin = frmtMax + Parent.XAxis.TickLabels.Units;
+				string minValueText = GetFormattedValueNearBound(formatString, MinValue);
+                string tickLabelTextMin = minValueText + Parent.XAxis.TickLabels.Units;
 
                 // measure the minimum x axis text
                 m_minValueTextSize = g.MeasureString(tickLabelTextMin, Parent.XAxis.TickLabels.Font);
@@ -505,8 +503,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 int yMinValueTextLctn = Parent.PlotArea.Size.Height + Parent.MarginTop + TickLabels.Offset;
                 m_minValueTextLctn = new Point(xMinValueTextLctn, yMinValueTextLctn);
 
-                string frmtMin = GetFormattedValueNearBound(formatString, MaxValue);
-                string tickLabelTextMax = frmtMin + Parent.XAxis.TickLabels.Units;
+                string maxValueText = GetFormattedValueNearBound(formatString, MaxValue);
+                string tickLabelTextMax = maxValueText + Parent.XAxis.TickLabels.Units;
 
                 // measure the max x axis text
                 m_maxValueTextSize = g.MeasureString(tickLabelTextMax, Parent.XAxis.TickLabels.Font);
