@@ -346,15 +346,15 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		{
 			// Half the extra thickness is added, e.g. thickness 5 lengthens the tick by 2 pixels
 			// on each side.
-			Int32 gColorChangeMajorTickLength = this.MajorTickLength + (Int32)(((float)this.Thickness-1) / 2.0);
-			Int32 gColorChangeAxisLeftQuantityTickLeftEnd = this.m_gXInterceptPix - gColorChangeMajorTickLength;
-			Int32 gColorChangeAxisRightQuantityTickRightEnd = this.m_gXInterceptPix + gColorChangeMajorTickLength + 1;
+			Int32 gMajorTickLength = this.MajorTickLength + (Int32)((this.Thickness-1) / 2.0);
+			Int32 gMajorTickLft = this.m_gXInterceptPix - gMajorTickLength;
+			Int32 gMajorTickRt = this.m_gXInterceptPix + gMajorTickLength + 1;
 
 			
-			Int32 gMinorTickLength = this.MinorTickLength + (Int32)(((float)this.Thickness-1) / 2.0);
-			Int32 gNoColorChangeMinorTickLeftEnd = this.m_gXInterceptPix - gMinorTickLength;
-			Int32 gNoColorChangeMinorTickRightEnd = this.m_gXInterceptPix + gMinorTickLength + 1;
-			Graticule.DrawHorzLogLines(g, parent, pen, gColorChangeAxisLeftQuantityTickLeftEnd, gColorChangeAxisRightQuantityTickRightEnd, gNoColorChangeMinorTickLeftEnd, gNoColorChangeMinorTickRightEnd);
+			Int32 gMinorTickLength = this.MinorTickLength + (Int32)((this.Thickness-1) / 2.0);
+			Int32 gMinorTickLft = this.m_gXInterceptPix - gMinorTickLength;
+			Int32 gMinorTickRt = this.m_gXInterceptPix + gMinorTickLength + 1;
+			Graticule.DrawHorzLogLines(g, parent, pen, gMajorTickLft, gMajorTickRt, gMinorTickLft, gMinorTickRt);
 			if (this.TickLabels.Visible == true)
 			{
 				Double[] graticuleLocation = Graticule.GetYAxisLogDataValues(parent);
@@ -496,25 +496,25 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			{
 				// Middle Gray labels on a White background are invisible.
 				System.Drawing.SolidBrush brush = new SolidBrush(Parent.YAxis.TickLabels.Color);
-				string lMinVl;
-				string lMaxVl;
+				string minValueText;
+				string maxValueText;
 
                 // Wraps the parsed format into a composite format string, e.g. "F2" becomes
                 // "{0:F2}".
                 string lFormat = String.Format("{{0:{0}}}", this.TickLabels.ParsedFormat);
-                lMinVl = GetFormattedValueNearBound(lFormat, this.MinValue);
-                lMaxVl = GetFormattedValueNearBound(lFormat, this.MaxValue);
+                minValueText = GetFormattedValueNearBound(lFormat, this.MinValue);
+                maxValueText = GetFormattedValueNearBound(lFormat, this.MaxValue);
 
-			    string gMinTem = (Parent.YAxis.TickLabels.UnitsVisible) ? lMinVl + Parent.YAxis.TickLabels.Units : lMinVl;
-				m_minValueTextSize = g.MeasureString(gMinTem, Parent.YAxis.TickLabels.Font);
+			    string minLabelText = (Parent.YAxis.TickLabels.UnitsVisible) ? minValueText + Parent.YAxis.TickLabels.Units : minValueText;
+				m_minValueTextSize = g.MeasureString(minLabelText, Parent.YAxis.TickLabels.Font);
 
 				// The label's right edge sits 4 pixels plus the offset left of the plot margin.
 				Int32 minValueTextLeftEnd = Parent.MarginLeft - (Int32) m_minValueTextSize.Width - this.TickLabels.Offset - 4;
 				Int32 minValueTextTopEnd = Parent.MarginTop + Parent.PlotArea.Size.Height - (Int32)(m_minValueTextSize.Height / 2) - 2;
 				m_minValueTextLctn = new Point(minValueTextLeftEnd, minValueTextTopEnd);
 
-			    string gMaxTem = (Parent.YAxis.TickLabels.UnitsVisible) ? lMaxVl + Parent.YAxis.TickLabels.Units : lMaxVl;
-				m_maxValueTextSize = g.MeasureString(gMaxTem, Parent.YAxis.TickLabels.Font);
+			    string maxLabelText = (Parent.YAxis.TickLabels.UnitsVisible) ? maxValueText + Parent.YAxis.TickLabels.Units : maxValueText;
+				m_maxValueTextSize = g.MeasureString(maxLabelText, Parent.YAxis.TickLabels.Font);
 
 				Int32 maxValueTextLeftEnd = Parent.MarginLeft - (Int32) m_maxValueTextSize.Width - this.TickLabels.Offset - 4;
 				// The max label is centred on the top pixel of the axis.
@@ -523,8 +523,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
 				try
 				{
-					g.DrawString(gMinTem, Parent.YAxis.TickLabels.Font, brush, new RectangleF(m_minValueTextLctn, m_minValueTextSize));
-					g.DrawString(gMaxTem, Parent.YAxis.TickLabels.Font, brush, new RectangleF(m_maxValueTextLctn, m_maxValueTextSize));
+					g.DrawString(minLabelText, Parent.YAxis.TickLabels.Font, brush, new RectangleF(m_minValueTextLctn, m_minValueTextSize));
+					g.DrawString(maxLabelText, Parent.YAxis.TickLabels.Font, brush, new RectangleF(m_maxValueTextLctn, m_maxValueTextSize));
 				}
 
 				finally
