@@ -806,12 +806,12 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						// Zooms symmetrically about the centre of the range that held when zooming
 						// started. Example: a start range of -100..100 with a factor of 4 gives a
 						// half width of 100 and a new range of -25..25.
-						double rh_width = 0.5 * (this.ZoomStartMax - this.ZoomStartMin);
+						double halfWidth = 0.5 * (this.ZoomStartMax - this.ZoomStartMin);
 						double center = 0.5 * (this.ZoomStartMax + this.ZoomStartMin);
 						// MinValue is set before MaxValue. If the new min is not below the current
 						// max, MinValue parks it, and the MaxValue call then applies it.
-						this.MinValue = center - rh_width / m_zoomFactor;
-						this.MaxValue = center + rh_width / m_zoomFactor;
+						this.MinValue = center - halfWidth / m_zoomFactor;
+						this.MaxValue = center + halfWidth / m_zoomFactor;
 					} 
 				}
 			}
@@ -1344,8 +1344,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			{
 				// change spacing to satisfy this hard spec
 				double pixelSpacing = 1.0, splSpacing = 1.0, limitSpacing = 1.0;
-				bool magicInOut = false, inMagicNow = false, outMagicNow = false;
-				bool magicMagicOut = false;
+				bool xOutDone = false, xInDone = false, yInDone = false;
+				bool yOutDone = false;
 								
 				if (m_minorTicksPerMajorTick != value)
 				{
@@ -1363,20 +1363,20 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								// Example: 5 minor ticks at 0.5 units per pixel give a minimum
 								// major spacing of 2 * 5 * 0.5 = 5 units.
 								splSpacing = 2 * MinorTicksPerMajorTick * pixelSpacing;
-								if (this.MajorTick.Spacing < splSpacing && !inMagicNow)
+								if (this.MajorTick.Spacing < splSpacing && !xInDone)
 								{
 									this.MajorTick.SpacingB4AutoMagicOut = this.MajorTick.Spacing;
 									splSpacing = m_utility.Round(splSpacing, this.TickLabels.SignificantDigit, true);
 									this.MajorTick.Spacing = splSpacing;
 									this.MajorTick.AutoMagicIsOut = true;
-									magicInOut = true;					// out done
+									xOutDone = true;					// out done
 								}
-								else if (this.MajorTick.AutoMagicIsOut && !inMagicNow
+								else if (this.MajorTick.AutoMagicIsOut && !xInDone
 									&& this.MajorTick.SpacingB4AutoMagicOut >= splSpacing)
 								{
 									this.MajorTick.Spacing = this.MajorTick.SpacingB4AutoMagicOut;
 									this.MajorTick.AutoMagicIsOut = false;
-									magicInOut = true;					// out done
+									xOutDone = true;					// out done
 								}
 
 								// Two pixels of the scaling bound are excluded before halving. The
@@ -1384,59 +1384,59 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								limitSpacing = Parent.Scaler.XPixToXDelta((Parent.PlotArea.ScalingBound.Size.Width - 2)/2);
 								// The shrink test is skipped when the grow step has just changed
 								// the spacing, so a single set cannot both grow and shrink it.
-								if (this.MajorTick.Spacing > limitSpacing && !magicInOut)
+								if (this.MajorTick.Spacing > limitSpacing && !xOutDone)
 								{
 									this.MajorTick.SpacingB4AutoMagicIn = this.MajorTick.Spacing;
 									limitSpacing = Parent.Scaler.XPixToXDelta((Parent.PlotArea.ScalingBound.Size.Width - 2) / 3);
 									limitSpacing = m_utility.Round(limitSpacing, this.TickLabels.SignificantDigit, false);
 									this.MajorTick.Spacing = limitSpacing;
 									this.MajorTick.AutoMagicIsIn = true;
-									inMagicNow = true;					// in done
+									xInDone = true;					// in done
 								}
 								else if (this.MajorTick.AutoMagicIsIn 
 									&& this.MajorTick.SpacingB4AutoMagicIn <= limitSpacing)
 								{
 									this.MajorTick.Spacing = this.MajorTick.SpacingB4AutoMagicIn;
 									this.MajorTick.AutoMagicIsIn = false;
-									inMagicNow = true;					// in done
+									xInDone = true;					// in done
 								}
 							}
 							else
 							{
 								pixelSpacing = Parent.Scaler.YPixToYDelta(1);
 								splSpacing = 2 * MinorTicksPerMajorTick * pixelSpacing;
-								if (this.MajorTick.Spacing < splSpacing && !outMagicNow)
+								if (this.MajorTick.Spacing < splSpacing && !yInDone)
 								{
 									this.MajorTick.SpacingB4AutoMagicOut = this.MajorTick.Spacing;
 									splSpacing = m_utility.Round(splSpacing, this.TickLabels.SignificantDigit, true);
 									this.MajorTick.Spacing = splSpacing;
 									this.MajorTick.AutoMagicIsOut = true;
-									magicMagicOut = true;				// out done
+									yOutDone = true;				// out done
 								}
-								else if (this.MajorTick.AutoMagicIsOut && !outMagicNow
+								else if (this.MajorTick.AutoMagicIsOut && !yInDone
 									&& this.MajorTick.SpacingB4AutoMagicOut >= splSpacing)
 								{
 									this.MajorTick.Spacing = this.MajorTick.SpacingB4AutoMagicOut;
 									this.MajorTick.AutoMagicIsOut = false;
-									magicMagicOut = true;				// out done
+									yOutDone = true;				// out done
 								}
 
 								limitSpacing = Parent.Scaler.YPixToYDelta((Parent.PlotArea.ScalingBound.Size.Height - 2)/2);
-								if (this.MajorTick.Spacing > limitSpacing && !magicMagicOut)
+								if (this.MajorTick.Spacing > limitSpacing && !yOutDone)
 								{
 									this.MajorTick.SpacingB4AutoMagicIn = this.MajorTick.Spacing;
 									limitSpacing = Parent.Scaler.YPixToYDelta((Parent.PlotArea.ScalingBound.Size.Height - 2) / 3);
 									limitSpacing = m_utility.Round(limitSpacing, this.TickLabels.SignificantDigit, false);
 									this.MajorTick.Spacing = limitSpacing;
 									this.MajorTick.AutoMagicIsIn = true;
-									outMagicNow = true;					// in done
+									yInDone = true;					// in done
 								}
 								else if (this.MajorTick.AutoMagicIsIn 
 									&& this.MajorTick.SpacingB4AutoMagicIn <= limitSpacing)
 								{
 									this.MajorTick.Spacing = this.MajorTick.SpacingB4AutoMagicIn;
 									this.MajorTick.AutoMagicIsIn = false;
-									outMagicNow = true;					// in done
+									yInDone = true;					// in done
 								}
 							}
 						}
@@ -1833,7 +1833,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			return retval;
 		}
 
-		internal string GetFormattedValueNearBound(string format, double min)
+		internal string GetFormattedValueNearBound(string format, double value)
 		{
 			string retString = "";
 
@@ -1863,17 +1863,17 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 				}
 				format = "{0:" + TickLabels.LabelFormat + "}";
 				// This branch ignores both the format argument and FormatProvider.
-				retString = string.Format(format, min);
+				retString = string.Format(format, value);
 			}
 			else
 			{
 				if (this.TickLabels.FormatProvider != null)
 				{
-					retString = string.Format(this.TickLabels.FormatProvider, format, min);
+					retString = string.Format(this.TickLabels.FormatProvider, format, value);
 				}
 				else
 				{
-					retString = string.Format(format, min);
+					retString = string.Format(format, value);
 				}
 			}
 
