@@ -85,7 +85,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 		internal Axis( GraphBase parentGraph )
 		{
 			Parent = parentGraph;
-			this.m_logCycle = 4;
+			this.m_logCycle = LOGCYCLE;
 			m_autoScaleMargin = 0;
 			this.m_isAxisX = true;
 			this.m_caption = new Caption(parentGraph);
@@ -456,8 +456,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								// don't compare the values directly, because the trace's Min/Max may be 
 								// changed by auto determination, so there is a precision error.
 								if (this.m_isAutoScale &&
-									((tr != null && this.MinValue != (tr.XMin - m_autoScaleMargin * (tr.XMax - tr.XMin) / ((double)100)))
-									|| (tr == null && this.MinValue != (Parent.XMin - m_autoScaleMargin * (Parent.XMax - Parent.XMin) / ((double)100)))
+									((tr != null && this.MinValue != (tr.XMin - m_autoScaleMargin * (tr.XMax - tr.XMin) / 100))
+									|| (tr == null && this.MinValue != (Parent.XMin - m_autoScaleMargin * (Parent.XMax - Parent.XMin) / 100))
 									))
 								{
 									this.m_isAutoScale = false;
@@ -469,8 +469,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								// don't compare the values directly, because the trace's Min/Max may be 
 								// changed by auto determination, so there is a precision error.
 								if (this.m_isAutoScale && 
-									((tr != null && this.MinValue != (tr.YMin - m_autoScaleMargin * (tr.YMax - tr.YMin) / ((double)100)))
-									|| (tr == null && this.MinValue != (Parent.YMin - m_autoScaleMargin * (Parent.YMax - Parent.YMin) / ((double)100)))
+									((tr != null && this.MinValue != (tr.YMin - m_autoScaleMargin * (tr.YMax - tr.YMin) / 100))
+									|| (tr == null && this.MinValue != (Parent.YMin - m_autoScaleMargin * (Parent.YMax - Parent.YMin) / 100))
 									))
 								{
 									this.m_isAutoScale = false;
@@ -665,8 +665,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								// don't compare the values directly, because the trace's Min/Max may be 
 								// changed by auto determination, so there is a precision error.
 								if (this.m_isAutoScale &&
-									((tr != null && this.MaxValue != (tr.XMax + m_autoScaleMargin * (tr.XMax - tr.XMin) / ((double)100)))
-									|| (tr == null && this.MaxValue != (Parent.XMax + m_autoScaleMargin * (Parent.XMax - Parent.XMin) / ((double)100))))
+									((tr != null && this.MaxValue != (tr.XMax + m_autoScaleMargin * (tr.XMax - tr.XMin) / 100))
+									|| (tr == null && this.MaxValue != (Parent.XMax + m_autoScaleMargin * (Parent.XMax - Parent.XMin) / 100)))
 									)
 								{
 									this.m_isAutoScale = false;
@@ -677,8 +677,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								// don't compare the values directly, because the trace's Min/Max may be 
 								// changed by auto determination, so there is a precision error.
 								if (this.m_isAutoScale &&
-									((tr != null && this.MaxValue != (tr.YMax + m_autoScaleMargin * (tr.YMax - tr.YMin) / ((double)100)))
-									|| (tr == null && this.MaxValue != (Parent.YMax + m_autoScaleMargin * (Parent.YMax - Parent.YMin) / ((double)100))))
+									((tr != null && this.MaxValue != (tr.YMax + m_autoScaleMargin * (tr.YMax - tr.YMin) / 100))
+									|| (tr == null && this.MaxValue != (Parent.YMax + m_autoScaleMargin * (Parent.YMax - Parent.YMin) / 100)))
 									)
 								{
 									this.m_isAutoScale = false;
@@ -1243,7 +1243,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								this.MinValuePreLogScaling = this.MinValue;
 								// The field is written directly so the MinValue setter's trace
 								// updates and checks do not run.
-								this.m_minValue = (double)System.Math.Pow(10, (int)System.Math.Log10(MaxValue) - 3);
+								this.m_minValue = System.Math.Pow(10, (int)System.Math.Log10(MaxValue) - 3);
 							}
 						}
 						else
