@@ -199,14 +199,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						format.FormatFlags = StringFormatFlags.DirectionVertical;
 						// The transform is saved so the rotation applies only to this string and
 						// later drawing on g is unaffected.
-						System.Drawing.Drawing2D.Matrix newMatrix = g.Transform;
+						System.Drawing.Drawing2D.Matrix savedTransform = g.Transform;
 						g.RotateTransform(180);
 						// After a 180 degree rotation a point (x,y) maps to (-x,-y); translating
 						// by -(X+Right), -(Y+Bottom) puts the rectangle back on itself, so the
 						// vertical text reads bottom to top in the same box.
 						g.TranslateTransform(-(captionRectF.X + captionRectF.Right), -(captionRectF.Y + captionRectF.Bottom));
 						g.DrawString(Text, Font, foreBrush, captionRectF, format);
-						g.Transform = newMatrix;
+						g.Transform = savedTransform;
 					}
 					else
 					{
@@ -780,10 +780,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			{
 				if(Parent.GraphType == GraphType.PhaseSpectrumGraph)
 				{
-					SizeF spc = Parent.YAxis.PreviousLabelSize;
+					SizeF previousLabelSize = Parent.YAxis.PreviousLabelSize;
 					// On a phase spectrum graph a previous label width of 20 is replaced by 36x12
 					// before the left-side positions are computed.
-					if(spc.Width == 20)
+					if(previousLabelSize.Width == 20)
 						Parent.YAxis.PreviousLabelSize = new SizeF(36,12);
 				}
 				if(valueSet == ContentAlignment.TopLeft)
