@@ -172,15 +172,15 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						try
 						{
 							// test the format
-							string s;
+							string compositeFormat;
 							// Wraps the specifier in a composite item; for "A4" this gives
 							// "{0:A4}", then formats 0.0 with it purely to provoke
 							// FormatException.
-							s = string.Format("{{0:{0}}}", value);
+							compositeFormat = string.Format("{{0:{0}}}", value);
 							if(FormatProvider == null)	// don't care about value, just want to see if an exception is thrown
-								string.Format(s, (double)0.0);	
+								string.Format(compositeFormat, 0.0);	
 							else
-								string.Format(m_formatter, s, (double)0.0);	
+								string.Format(m_formatter, compositeFormat, 0.0);	
 						}
 						catch(FormatException e)
 						{
