@@ -337,9 +337,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                         //xAxis and yAxis more user friendly when m_parent.Size is changed
                         m_parent.SizeCodeSaved = new Size(m_parent.Size.Width, m_parent.Size.Height);                                               
                         
-                        double sp = 1.0;// minor tick space
-                        double sp1 = 1.0;// space for 2 minor ticks in both +,- directions
-                        double sp2 = 1.0;//space for half of the X/Y width in both +,- directions
+                        double pixelSpacing = 1.0;
+                        double minSpacing = 1.0;// space for 2 minor ticks in both +,- directions
+                        double limitSpacing = 1.0;//space for half of the X/Y width in both +,- directions
 
                         // Logic before Set T In/Out (ordered by execution order sequence):
                         // 1. if Tick space is too small, Tick space is set larger using SetT out until 
@@ -350,18 +350,18 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                         if (m_parent.XAxis != null 
                             && m_parent.XAxis.CoordStyle == CoordStyle.Linear)
                         {
-                            // sp is the axis value spanned by one pixel; sp1 is the smallest major
+                            // pixelSpacing is the axis value spanned by one pixel; minSpacing is the smallest major
                             // spacing that still leaves two pixels per minor tick. With 5 minor
-                            // ticks and 0.5 per pixel, sp1 = 2 * 5 * 0.5 = 5.
-                            sp = m_parent.Scaler.XPixToXDelta(1);
-                            sp1 = 2 * m_parent.XAxis.MinorTicksPerMajorTick * sp; 
+                            // ticks and 0.5 per pixel, minSpacing = 2 * 5 * 0.5 = 5.
+                            pixelSpacing = m_parent.Scaler.XPixToXDelta(1);
+                            minSpacing = 2 * m_parent.XAxis.MinorTicksPerMajorTick * pixelSpacing; 
                             // round up to create friendly numbers(i.e. no 11223/12345 stuff)
-                            sp1 = m_parent.XAxis.Utility.Round(sp1, 
+                            minSpacing = m_parent.XAxis.Utility.Round(minSpacing, 
                                 m_parent.XAxis.TickLabels.SignificantDigit, true); 
-                            // Step 1, spacing out: if major ticks are packed tighter than sp1,
-                            // widen them to sp1 and remember the previous spacing so it can be
+                            // Step 1, spacing out: if major ticks are packed tighter than minSpacing,
+                            // widen them to minSpacing and remember the previous spacing so it can be
                             // restored once the area grows again.
-                            if (m_parent.XAxis.MajorTick.Spacing < sp1
+                            if (m_parent.XAxis.MajorTick.Spacing < minSpacing
                                 && !isCheckedTSpaceOut)
                             {
                                 // The size and spacing at the first spacing-out are captured only
@@ -376,42 +376,42 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                                 }
                                 m_parent.XAxis.MajorTick.SpacingB4AutoMagicOut 
                                     = m_parent.XAxis.MajorTick.Spacing; 
-                                m_parent.XAxis.MajorTick.Spacing = sp1;
+                                m_parent.XAxis.MajorTick.Spacing = minSpacing;
                                 m_parent.XAxis.MajorTick.AutoMagicIsOut = true;
                                 isCheckedTSpaceOut = true;
                             }
                             else if(m_parent.XAxis.MajorTick.AutoMagicIsOut
                                 && !isCheckedTSpaceOut
-                                && m_parent.XAxis.MajorTick.SpacingB4AutoMagicOut >= sp1)
+                                && m_parent.XAxis.MajorTick.SpacingB4AutoMagicOut >= minSpacing)
                             {
                                 m_parent.XAxis.MajorTick.Spacing 
                                     = m_parent.XAxis.MajorTick.SpacingB4AutoMagicOut;
                                 m_parent.XAxis.MajorTick.AutoMagicIsOut = false;
                                 isCheckedTSpaceOut = true;
                             }
-                            // sp2 is the value span of half the usable width; a major spacing
+                            // limitSpacing is the value span of half the usable width; a major spacing
                             // larger than this leaves fewer than two major ticks visible.
-                            sp2 = m_parent.Scaler.XPixToXDelta(
+                            limitSpacing = m_parent.Scaler.XPixToXDelta(
                                 ((this.Parent.PlotArea.ScalingBound.Size.Width -2) / 2));  
                             // Step 2, spacing in: skipped if spacing-out already ran on this
                             // resize, so the two adjustments cannot fight within one pass.
-                            if (m_parent.XAxis.MajorTick.Spacing > sp2 && !isCheckedTSpaceOut)
+                            if (m_parent.XAxis.MajorTick.Spacing > limitSpacing && !isCheckedTSpaceOut)
                             { 
                                 m_parent.XAxis.MajorTick.SpacingB4AutoMagicIn 
                                     = m_parent.XAxis.MajorTick.Spacing;
                                 // The target spacing is a third of the usable width, rounded down,
                                 // which gives roughly three major ticks; for a 220 pixel scaling
                                 // bound it is the value span of (220 - 2) / 3 = 72 pixels.
-                                sp2 = m_parent.Scaler.XPixToXDelta(
+                                limitSpacing = m_parent.Scaler.XPixToXDelta(
                                     ((this.Parent.PlotArea.ScalingBound.Size.Width -2) / 3));  // ideal space  
-                                sp2 = m_parent.XAxis.Utility.Round(sp2, 
+                                limitSpacing = m_parent.XAxis.Utility.Round(limitSpacing, 
                                     m_parent.XAxis.TickLabels.SignificantDigit, false);
-                                m_parent.XAxis.MajorTick.Spacing = sp2;  // set T space at its ideal space
+                                m_parent.XAxis.MajorTick.Spacing = limitSpacing;  // set T space at its ideal space
                                 m_parent.XAxis.MajorTick.AutoMagicIsIn = true;
                                 isCheckedTSpaceIn = true;      
                             }
                             else if (m_parent.XAxis.MajorTick.AutoMagicIsIn 
-                                && (m_parent.XAxis.MajorTick.SpacingB4AutoMagicIn <= sp2)
+                                && (m_parent.XAxis.MajorTick.SpacingB4AutoMagicIn <= limitSpacing)
                                 && !isCheckedTSpaceOut)
                             {
                                 m_parent.XAxis.MajorTick.Spacing 
@@ -433,12 +433,12 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                         if (m_parent.YAxis != null 
                             && m_parent.YAxis.CoordStyle == CoordStyle.Linear)
                         {
-                            // Same sequence for the Y axis, but sp1 is rounded only inside the
+                            // Same sequence for the Y axis, but minSpacing is rounded only inside the
                             // spacing-out branch, so the restore test that follows compares
                             // against the unrounded minimum and uses a strict greater-than.
-                            sp = m_parent.Scaler.YPixToYDelta(1);
-                            sp1 = 2 * m_parent.YAxis.MinorTicksPerMajorTick * sp;                            
-                            if(m_parent.YAxis.MajorTick.Spacing < sp1 && !isCheckedYSpaceOut)
+                            pixelSpacing = m_parent.Scaler.YPixToYDelta(1);
+                            minSpacing = 2 * m_parent.YAxis.MinorTicksPerMajorTick * pixelSpacing;                            
+                            if(m_parent.YAxis.MajorTick.Spacing < minSpacing && !isCheckedYSpaceOut)
                             {
                                 if(m_isInitYTickSpaceChangeByOut)
                                 {
@@ -450,35 +450,35 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                                 m_parent.YAxis.MajorTick.SpacingB4AutoMagicOut 
                                     = m_parent.YAxis.MajorTick.Spacing;
                                 // round up to create friendly numbers(i.e. no 11223/12345 stuff)
-                                sp1 = m_parent.YAxis.Utility.Round(sp1, 
+                                minSpacing = m_parent.YAxis.Utility.Round(minSpacing, 
                                     m_parent.YAxis.TickLabels.SignificantDigit, true); 
-                                m_parent.YAxis.MajorTick.Spacing = sp1;
+                                m_parent.YAxis.MajorTick.Spacing = minSpacing;
                                 m_parent.YAxis.MajorTick.AutoMagicIsOut = true;
                                 isCheckedYSpaceOut = true;
                             }
                             else if (m_parent.YAxis.MajorTick.AutoMagicIsOut
-                                && !isCheckedYSpaceOut && m_parent.YAxis.MajorTick.SpacingB4AutoMagicOut > sp1)
+                                && !isCheckedYSpaceOut && m_parent.YAxis.MajorTick.SpacingB4AutoMagicOut > minSpacing)
                             {
                                 m_parent.YAxis.MajorTick.Spacing 
                                     = m_parent.YAxis.MajorTick.SpacingB4AutoMagicOut;
                                 m_parent.YAxis.MajorTick.AutoMagicIsOut = false;
                                 isCheckedYSpaceOut = true;
                             }
-                            sp2 = m_parent.Scaler.YPixToYDelta(
+                            limitSpacing = m_parent.Scaler.YPixToYDelta(
                                 ((this.Parent.PlotArea.ScalingBound.Size.Height - 2) / 2));
-                            if(m_parent.YAxis.MajorTick.Spacing > sp2 && !isCheckedYSpaceOut)
+                            if(m_parent.YAxis.MajorTick.Spacing > limitSpacing && !isCheckedYSpaceOut)
                             {
                                 m_parent.YAxis.MajorTick.SpacingB4AutoMagicIn 
                                     = m_parent.YAxis.MajorTick.Spacing;
-                                sp2 = m_parent.Scaler.YPixToYDelta(
+                                limitSpacing = m_parent.Scaler.YPixToYDelta(
                                     ((this.Parent.PlotArea.ScalingBound.Size.Height - 2) / 3));  // ideal space  
-                                sp2 = m_parent.YAxis.Utility.Round(sp2, m_parent.YAxis.TickLabels.SignificantDigit, false);
-                                m_parent.YAxis.MajorTick.Spacing = sp2;  // set T space at its ideal space
+                                limitSpacing = m_parent.YAxis.Utility.Round(limitSpacing, m_parent.YAxis.TickLabels.SignificantDigit, false);
+                                m_parent.YAxis.MajorTick.Spacing = limitSpacing;  // set T space at its ideal space
                                 m_parent.YAxis.MajorTick.AutoMagicIsIn = true;
                                 isCheckedYSpaceIn = true;     
                             }
                             else if (m_parent.YAxis.MajorTick.AutoMagicIsIn
-                                && (m_parent.YAxis.MajorTick.SpacingB4AutoMagicIn <= sp2)
+                                && (m_parent.YAxis.MajorTick.SpacingB4AutoMagicIn <= limitSpacing)
                                 && !isCheckedYSpaceOut)
                             {
                                 m_parent.YAxis.MajorTick.Spacing 
