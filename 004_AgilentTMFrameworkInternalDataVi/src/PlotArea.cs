@@ -553,9 +553,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             // The outset alignment draws thicker borders outward from the rectangle edge, so they
             // do not cover the filled interior.
-            Pen p = new Pen(this.Border.Color, this.Border.Thickness);
-            p.Alignment = PenAlignment.Outset;
-            Pen pBlack = new Pen(Color.Silver);
+            Pen borderPen = new Pen(this.Border.Color, this.Border.Thickness);
+            borderPen.Alignment = PenAlignment.Outset;
             try
             {
                 // The fill is inset by the graticule thickness on every side, so the graticule
@@ -570,14 +569,13 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 // DrawRectangle covers width + 1 by height + 1 pixels, so one is subtracted to
                 // keep the border inside Size.
                 if ((Border.Visible)) 
-                    g.DrawRectangle(p, new Rectangle(new Point(this.Location.X, this.Location.Y), 
+                    g.DrawRectangle(borderPen, new Rectangle(new Point(this.Location.X, this.Location.Y), 
                         new Size(this.Size.Width - 1 , this.Size.Height - 1)));
             }
             finally
             {
                 if( brush != null && m_plotAreaBrush == null) brush.Dispose();
-                if( pBlack != null) pBlack.Dispose();
-                if( p != null) p.Dispose();
+                if( borderPen != null) borderPen.Dispose();
             }
 		}
         #endregion
