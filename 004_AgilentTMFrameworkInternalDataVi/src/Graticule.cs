@@ -893,17 +893,17 @@ Parent.Scaler.YLogDataToPix(yDataVal);
 
             // Log top ticks run downward from the top edge into the plot, majors by
             // MajorTickLength and minors by MinorTickLength.
-            int top = majorLineTop + parent.XAxis.MajorTickLength;
-            int top1 = majorLineTop + parent.XAxis.MinorTickLength;
+            int majorTickBottom = majorLineTop + parent.XAxis.MajorTickLength;
+            int minorTickBottom = majorLineTop + parent.XAxis.MinorTickLength;
 
             DrawVertLogLines(
                 g,
                 parent,
                 pen,
                 majorLineTop,
-                top,
+                majorTickBottom,
                 majorLineTop,
-                top1);
+                minorTickBottom);
         }
 
         /// <summary>
@@ -919,16 +919,16 @@ Parent.Scaler.YLogDataToPix(yDataVal);
                 out majorLineBottom);
 
             // Log bottom ticks run upward from the bottom pixel row into the plot.
-            int bottom = majorLineBottom - parent.XAxis.MajorTickLength;
-            int bottom1 = majorLineBottom - parent.XAxis.MinorTickLength;
+            int majorTickTop = majorLineBottom - parent.XAxis.MajorTickLength;
+            int minorTickTop = majorLineBottom - parent.XAxis.MinorTickLength;
 
             DrawVertLogLines(
                 g,
                 parent,
                 pen,
-                bottom,
+                majorTickTop,
                 majorLineBottom,
-                bottom1,
+                minorTickTop,
                 majorLineBottom);
         }
 
@@ -1050,10 +1050,10 @@ Parent.Scaler.YLogDataToPix(yDataVal);
                 out majorLineRight);
 
             // Log left ticks run rightward from the left margin into the plot.
-            int left = majorLineLeft + parent.YAxis.MajorTickLength;
-            int left1 = majorLineLeft + parent.YAxis.MinorTickLength;
+            int majorTickRight = majorLineLeft + parent.YAxis.MajorTickLength;
+            int minorTickRight = majorLineLeft + parent.YAxis.MinorTickLength;
 
-            DrawHorzLogLines(g, parent, pen, majorLineLeft, left, majorLineLeft, left1);
+            DrawHorzLogLines(g, parent, pen, majorLineLeft, majorTickRight, majorLineLeft, minorTickRight);
         }
 
         /// <summary>
@@ -1069,10 +1069,10 @@ Parent.Scaler.YLogDataToPix(yDataVal);
                 out majorLineRight);
 
             // Log right ticks run leftward from the right bound into the plot.
-            int right = majorLineRight - parent.YAxis.MajorTickLength;
-            int right1 = majorLineRight - parent.YAxis.MinorTickLength;
+            int majorTickLeft = majorLineRight - parent.YAxis.MajorTickLength;
+            int minorTickLeft = majorLineRight - parent.YAxis.MinorTickLength;
 
-            DrawHorzLogLines(g, parent, pen, right, majorLineRight, right1, majorLineRight);
+            DrawHorzLogLines(g, parent, pen, majorTickLeft, majorLineRight, minorTickLeft, majorLineRight);
         }
 
         internal static double[] GetYAxisLogDataValues(GraphBase parent)
