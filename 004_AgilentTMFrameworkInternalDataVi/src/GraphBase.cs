@@ -137,24 +137,24 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         private MenuItem cmParentTrace;
         private MenuItem m_zoomMenuItem;
         private MenuItem m_undoZoomMenuItem;
-        private MenuItem m_zoom100000MenuItem;
-        private MenuItem m_zoom10000MenuItem;
-        private MenuItem m_zoom1000MenuItem;
-        private MenuItem m_zoom100MenuItem;
-        private MenuItem m_zoom10MenuItem;
-        private MenuItem m_zoom1MenuItem;
-        private MenuItem m_zoom100000xMenuItem;
-        private MenuItem m_zoom10000xMenuItem;
-        private MenuItem m_zoom1000xMenuItem;
-        private MenuItem m_zoom100xMenuItem;
-        private MenuItem m_zoom10xMenuItem;
-        private MenuItem m_zoom1xMenuItem;
-        private MenuItem m_zoom100000yMenuItem;
-        private MenuItem m_zoom10000yMenuItem;
-        private MenuItem m_zoom1000yMenuItem;
-        private MenuItem m_zoom100yMenuItem;
-        private MenuItem m_zoom10yMenuItem;
-        private MenuItem m_zoom1yMenuItem;
+        private MenuItem m_zoomIn10MenuItem;
+        private MenuItem m_zoomIn5MenuItem;
+        private MenuItem m_zoomIn2MenuItem;
+        private MenuItem m_zoomOut2MenuItem;
+        private MenuItem m_zoomOut5MenuItem;
+        private MenuItem m_zoomOut10MenuItem;
+        private MenuItem m_zoomXIn10MenuItem;
+        private MenuItem m_zoomXIn5MenuItem;
+        private MenuItem m_zoomXIn2MenuItem;
+        private MenuItem m_zoomXOut2MenuItem;
+        private MenuItem m_zoomXOut5MenuItem;
+        private MenuItem m_zoomXOut10MenuItem;
+        private MenuItem m_zoomYIn10MenuItem;
+        private MenuItem m_zoomYIn5MenuItem;
+        private MenuItem m_zoomYIn2MenuItem;
+        private MenuItem m_zoomYOut2MenuItem;
+        private MenuItem m_zoomYOut5MenuItem;
+        private MenuItem m_zoomYOut10MenuItem;
         internal Hashtable m_trcNameTable;
         internal Hashtable m_mkrCmTable;
         private Marker m_defaultMarker;
@@ -294,41 +294,41 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             clickedHandler = new EventHandler(OnZoomClicked);
 
-            m_zoom100000MenuItem = new MenuItem(zoomIn + " 10 X", clickedHandler);
-            m_zoom10000MenuItem = new MenuItem(zoomIn + " 5 X", clickedHandler);
-            m_zoom1000MenuItem = new MenuItem(zoomIn + " 2 X", clickedHandler);
+            m_zoomIn10MenuItem = new MenuItem(zoomIn + " 10 X", clickedHandler);
+            m_zoomIn5MenuItem = new MenuItem(zoomIn + " 5 X", clickedHandler);
+            m_zoomIn2MenuItem = new MenuItem(zoomIn + " 2 X", clickedHandler);
 
-            m_zoom100MenuItem = new MenuItem(zoomOut + " 2 X", clickedHandler);
-            m_zoom10MenuItem = new MenuItem(zoomOut + " 5 X", clickedHandler);
-            m_zoom1MenuItem = new MenuItem(zoomOut + " 10 X", clickedHandler);
+            m_zoomOut2MenuItem = new MenuItem(zoomOut + " 2 X", clickedHandler);
+            m_zoomOut5MenuItem = new MenuItem(zoomOut + " 5 X", clickedHandler);
+            m_zoomOut10MenuItem = new MenuItem(zoomOut + " 10 X", clickedHandler);
 
             clickedHandler = new EventHandler(OnZoomXClicked);
 
-            m_zoom100000xMenuItem = new MenuItem(zoomIn + " 10 X", clickedHandler);
-            m_zoom10000xMenuItem = new MenuItem(zoomIn + " 5 X", clickedHandler);
-            m_zoom1000xMenuItem = new MenuItem(zoomIn + " 2 X", clickedHandler);
+            m_zoomXIn10MenuItem = new MenuItem(zoomIn + " 10 X", clickedHandler);
+            m_zoomXIn5MenuItem = new MenuItem(zoomIn + " 5 X", clickedHandler);
+            m_zoomXIn2MenuItem = new MenuItem(zoomIn + " 2 X", clickedHandler);
 
-            m_zoom100xMenuItem = new MenuItem(zoomOut + " 2 X", clickedHandler);
-            m_zoom10xMenuItem = new MenuItem(zoomOut + " 5 X", clickedHandler);
-            m_zoom1xMenuItem = new MenuItem(zoomOut + " 10 X", clickedHandler);
+            m_zoomXOut2MenuItem = new MenuItem(zoomOut + " 2 X", clickedHandler);
+            m_zoomXOut5MenuItem = new MenuItem(zoomOut + " 5 X", clickedHandler);
+            m_zoomXOut10MenuItem = new MenuItem(zoomOut + " 10 X", clickedHandler);
 
             clickedHandler = new EventHandler(OnZoomYClicked);
 
-            m_zoom100000yMenuItem = new MenuItem(zoomIn + " 10 X", clickedHandler);
-            m_zoom10000yMenuItem = new MenuItem(zoomIn + " 5 X", clickedHandler);
-            m_zoom1000yMenuItem = new MenuItem(zoomIn + " 2 X", clickedHandler);
+            m_zoomYIn10MenuItem = new MenuItem(zoomIn + " 10 X", clickedHandler);
+            m_zoomYIn5MenuItem = new MenuItem(zoomIn + " 5 X", clickedHandler);
+            m_zoomYIn2MenuItem = new MenuItem(zoomIn + " 2 X", clickedHandler);
 
-            m_zoom100yMenuItem = new MenuItem(zoomOut + " 2 X", clickedHandler);
-            m_zoom10yMenuItem = new MenuItem(zoomOut + " 5 X", clickedHandler);
-            m_zoom1yMenuItem = new MenuItem(zoomOut + " 10 X", clickedHandler);
+            m_zoomYOut2MenuItem = new MenuItem(zoomOut + " 2 X", clickedHandler);
+            m_zoomYOut5MenuItem = new MenuItem(zoomOut + " 5 X", clickedHandler);
+            m_zoomYOut10MenuItem = new MenuItem(zoomOut + " 10 X", clickedHandler);
 
             m_autoscaleMenuItem = m_contextMenu.MenuItems.Add(ResMgr.GetString("AutoScale"));
             m_autoscaleMenuItem.MenuItems.AddRange(new MenuItem[] { m_autoscaleMenuItemXY, m_autoscaleMenuItemX, m_autoscaleMenuItemY });
 
             m_zoomMenuItem = m_contextMenu.MenuItems.Add(ResMgr.GetString("Zoom"));
-            m_zoomMenuItem.MenuItems.Add(ResMgr.GetString("XAxis + YAxis"), new MenuItem[] { m_zoom100000MenuItem, m_zoom10000MenuItem, m_zoom1000MenuItem, m_zoom100MenuItem, m_zoom10MenuItem, m_zoom1MenuItem });
-            m_zoomMenuItem.MenuItems.Add(ResMgr.GetString("XAxis Only"), new MenuItem[] { m_zoom100000xMenuItem, m_zoom10000xMenuItem, m_zoom1000xMenuItem, m_zoom100xMenuItem, m_zoom10xMenuItem, m_zoom1xMenuItem });
-            m_zoomMenuItem.MenuItems.Add(ResMgr.GetString("YAxis Only"), new MenuItem[] { m_zoom100000yMenuItem, m_zoom10000yMenuItem, m_zoom1000yMenuItem, m_zoom100yMenuItem, m_zoom10yMenuItem, m_zoom1yMenuItem });
+            m_zoomMenuItem.MenuItems.Add(ResMgr.GetString("XAxis + YAxis"), new MenuItem[] { m_zoomIn10MenuItem, m_zoomIn5MenuItem, m_zoomIn2MenuItem, m_zoomOut2MenuItem, m_zoomOut5MenuItem, m_zoomOut10MenuItem });
+            m_zoomMenuItem.MenuItems.Add(ResMgr.GetString("XAxis Only"), new MenuItem[] { m_zoomXIn10MenuItem, m_zoomXIn5MenuItem, m_zoomXIn2MenuItem, m_zoomXOut2MenuItem, m_zoomXOut5MenuItem, m_zoomXOut10MenuItem });
+            m_zoomMenuItem.MenuItems.Add(ResMgr.GetString("YAxis Only"), new MenuItem[] { m_zoomYIn10MenuItem, m_zoomYIn5MenuItem, m_zoomYIn2MenuItem, m_zoomYOut2MenuItem, m_zoomYOut5MenuItem, m_zoomYOut10MenuItem });
 
             m_undoZoomMenuItem = new MenuItem(ResMgr.GetString("UndoZoom"), new EventHandler(OnUndoZoomClicked));
             m_contextMenu.MenuItems.Add(m_undoZoomMenuItem);
@@ -2523,32 +2523,32 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         private void OnZoomClicked(object sender, System.EventArgs e)
         {
             MenuItem zoomMenuItem = (MenuItem)sender;
-            if (zoomMenuItem == m_zoom100000MenuItem)
+            if (zoomMenuItem == m_zoomIn10MenuItem)
             {
                 ZoomX(10);
                 ZoomY(10);
             }
-            else if (zoomMenuItem == m_zoom10000MenuItem)
+            else if (zoomMenuItem == m_zoomIn5MenuItem)
             {
                 ZoomX(5);
                 ZoomY(5);
             }
-            else if (zoomMenuItem == m_zoom1000MenuItem)
+            else if (zoomMenuItem == m_zoomIn2MenuItem)
             {
                 ZoomX(2);
                 ZoomY(2);
             }
-            else if (zoomMenuItem == m_zoom100MenuItem)
+            else if (zoomMenuItem == m_zoomOut2MenuItem)
             {
                 ZoomX(.5);
                 ZoomY(.5);
             }
-            else if (zoomMenuItem == m_zoom10MenuItem)
+            else if (zoomMenuItem == m_zoomOut5MenuItem)
             {
                 ZoomX(.2);
                 ZoomY(.2);
             }
-            else if (zoomMenuItem == m_zoom1MenuItem)
+            else if (zoomMenuItem == m_zoomOut10MenuItem)
             {
                 ZoomX(.1);
                 ZoomY(.1);
@@ -2559,27 +2559,27 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         private void OnZoomXClicked(object sender, System.EventArgs e)
         {
             MenuItem zoomMenuItem = (MenuItem)sender;
-            if (zoomMenuItem == m_zoom100000xMenuItem)
+            if (zoomMenuItem == m_zoomXIn10MenuItem)
             {
                 ZoomX(10);
             }
-            else if (zoomMenuItem == m_zoom10000xMenuItem)
+            else if (zoomMenuItem == m_zoomXIn5MenuItem)
             {
                 ZoomX(5);
             }
-            else if (zoomMenuItem == m_zoom1000xMenuItem)
+            else if (zoomMenuItem == m_zoomXIn2MenuItem)
             {
                 ZoomX(2);
             }
-            else if (zoomMenuItem == m_zoom100xMenuItem)
+            else if (zoomMenuItem == m_zoomXOut2MenuItem)
             {
                 ZoomX(.5);
             }
-            else if (zoomMenuItem == m_zoom10xMenuItem)
+            else if (zoomMenuItem == m_zoomXOut5MenuItem)
             {
                 ZoomX(.2);
             }
-            else if (zoomMenuItem == m_zoom1xMenuItem)
+            else if (zoomMenuItem == m_zoomXOut10MenuItem)
             {
                 ZoomX(.1);
             }
@@ -2589,27 +2589,27 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         private void OnZoomYClicked(object sender, System.EventArgs e)
         {
             MenuItem zoomMenuItem = (MenuItem)sender;
-            if (zoomMenuItem == m_zoom100000yMenuItem)
+            if (zoomMenuItem == m_zoomYIn10MenuItem)
             {
                 ZoomY(10);
             }
-            else if (zoomMenuItem == m_zoom10000yMenuItem)
+            else if (zoomMenuItem == m_zoomYIn5MenuItem)
             {
                 ZoomY(5);
             }
-            else if (zoomMenuItem == m_zoom1000yMenuItem)
+            else if (zoomMenuItem == m_zoomYIn2MenuItem)
             {
                 ZoomY(2);
             }
-            else if (zoomMenuItem == m_zoom100yMenuItem)
+            else if (zoomMenuItem == m_zoomYOut2MenuItem)
             {
                 ZoomY(.5);
             }
-            else if (zoomMenuItem == m_zoom10yMenuItem)
+            else if (zoomMenuItem == m_zoomYOut5MenuItem)
             {
                 ZoomY(.2);
             }
-            else if (zoomMenuItem == m_zoom1yMenuItem)
+            else if (zoomMenuItem == m_zoomYOut10MenuItem)
             {
                 ZoomY(.1);
             }
