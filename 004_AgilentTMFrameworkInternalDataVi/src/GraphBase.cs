@@ -1037,9 +1037,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             // A null trace clears any highlight and autoscales to the data of all visible traces.
             if (trace == null)
             {
-                Trace trc1 = HighlightedTrace;
-                if (trc1 != null)
-                    trc1.Highlight = false;
+                Trace highlighted = HighlightedTrace;
+                if (highlighted != null)
+                    highlighted.Highlight = false;
                 AutoScaleXY();
                 return;
             }
@@ -1071,40 +1071,40 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             // The margin is a percentage of the span. When the span is zero, 20% of the value is
             // used instead, or 0.02 when the value is zero. For example a flat Y of 50 gives the
             // range 40..60 before 1-2-5 rounding.
-            double margin = YAxis.AutoScaleMargin * (currYMax - currYMin) / 100;
-            double tempmargin = XAxis.AutoScaleMargin * (currXMax - currXMin) / 100;
+            double yMargin = YAxis.AutoScaleMargin * (currYMax - currYMin) / 100;
+            double xMargin = XAxis.AutoScaleMargin * (currXMax - currXMin) / 100;
             if (currXMax == currXMin)
             {
                 if (currXMax != 0)
                 {
-                    tempmargin = Math.Abs(currXMax * 20 / 100);
+                    xMargin = Math.Abs(currXMax * 20 / 100);
                 }
                 else
                 {
-                    tempmargin = 0.02;
+                    xMargin = 0.02;
                 }
             }
             if (currYMax == currYMin)
             {
                 if (currYMax != 0)
                 {
-                    margin = Math.Abs(currYMax * 20 / 100);
+                    yMargin = Math.Abs(currYMax * 20 / 100);
                 }
                 else
                 {
-                    margin = 0.02;
+                    yMargin = 0.02;
                 }
             }
-            currXMin -= tempmargin;
-            currXMax += tempmargin;
-            currYMin -= margin;
-            currYMax += margin;
+            currXMin -= xMargin;
+            currXMax += xMargin;
+            currYMin -= yMargin;
+            currYMax += yMargin;
             // ToSeq125 rounds the limits in place. The magnitude it returns becomes the trace's X
             // tick spacing only in Seq125 mode 2.
-            double magX = XAxis.ToSeq125(ref currXMin, ref currXMax);
+            double xTickSpacing = XAxis.ToSeq125(ref currXMin, ref currXMax);
             if (XAxis.Seq125 == 2)
             {
-                trace.XMajorTickSpacing = magX;
+                trace.XMajorTickSpacing = xTickSpacing;
             }
             trace.XAxisMin = currXMin;
             trace.XAxisMax = currXMax;
@@ -1171,38 +1171,38 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 currYMin = currXMin;
             }
             
-            double margin = YAxis.AutoScaleMargin * (currYMax - currYMin) / 100;
-            double tempmargin = XAxis.AutoScaleMargin * (currXMax - currXMin) / 100;
+            double yMargin = YAxis.AutoScaleMargin * (currYMax - currYMin) / 100;
+            double xMargin = XAxis.AutoScaleMargin * (currXMax - currXMin) / 100;
             if (currXMax == currXMin)
             {
                 if (currXMax != 0)
                 {
-                    tempmargin = Math.Abs(currXMax * 20 / 100);
+                    xMargin = Math.Abs(currXMax * 20 / 100);
                 }
                 else
                 {
-                    tempmargin = 0.02;
+                    xMargin = 0.02;
                 }
             }
             if (currYMax == currYMin)
             {
                 if (currYMax != 0)
                 {
-                    margin = Math.Abs(currYMax * 20 / 100);
+                    yMargin = Math.Abs(currYMax * 20 / 100);
                 }
                 else
                 {
-                    margin = 0.02;
+                    yMargin = 0.02;
                 }
             }
-            currXMin -= tempmargin;
-            currXMax += tempmargin;
-            currYMin -= margin;
-            currYMax += margin;
-            double magX = XAxis.ToSeq125(ref currXMin, ref currXMax);
+            currXMin -= xMargin;
+            currXMax += xMargin;
+            currYMin -= yMargin;
+            currYMax += yMargin;
+            double xTickSpacing = XAxis.ToSeq125(ref currXMin, ref currXMax);
             if (XAxis.Seq125 == 2)
             {
-                trace.XMajorTickSpacing = magX;
+                trace.XMajorTickSpacing = xTickSpacing;
             }
             trace.XAxisMin = currXMin;
             trace.XAxisMax = currXMax;
@@ -1242,34 +1242,34 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 currYMax = currXMax;
                 currYMin = currXMin;
             }
-            double margin = YAxis.AutoScaleMargin * (currYMax - currYMin) / 100;
-            double tempmargin = XAxis.AutoScaleMargin * (currXMax - currXMin) / 100;
+            double yMargin = YAxis.AutoScaleMargin * (currYMax - currYMin) / 100;
+            double xMargin = XAxis.AutoScaleMargin * (currXMax - currXMin) / 100;
             if (currXMax == currXMin)
             {
                 if (currXMax != 0)
                 {
-                    tempmargin = Math.Abs(currXMax * 20 / 100);
+                    xMargin = Math.Abs(currXMax * 20 / 100);
                 }
                 else
                 {
-                    tempmargin = 0.02;
+                    xMargin = 0.02;
                 }
             }
             if (currYMax == currYMin)
             {
                 if (currYMax != 0)
                 {
-                    margin = Math.Abs(currYMax * 20 / 100);
+                    yMargin = Math.Abs(currYMax * 20 / 100);
                 }
                 else
                 {
-                    margin = 0.02;
+                    yMargin = 0.02;
                 }
             }
-            currXMin -= tempmargin;
-            currXMax += tempmargin;
-            currYMin -= margin;
-            currYMax += margin;
+            currXMin -= xMargin;
+            currXMax += xMargin;
+            currYMin -= yMargin;
+            currYMax += yMargin;
             YAxis.ToSeq125(ref currYMin, ref currYMax);
             trace.YAxisMin = currYMin;
             trace.YAxisMax = currYMax;
@@ -2285,7 +2285,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         }
         internal virtual void SetXYMinMaxInGraph(bool xAutoScale, bool yAutoScale)
         {
-            Trace trc1 = null;
+            Trace highlightedTrace = null;
             // The running extremes start at MaxValue and MinValue, so any real data replaces them.
             // If they are still unchanged after the loop, no visible trace had data and no limits
             // are changed.
@@ -2318,7 +2318,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                             // scan, so only that trace sets the limits.
                             if (trace.Highlight)
                             {
-                                trc1 = trace;
+                                highlightedTrace = trace;
                                 XMin = trace.XMinFloat;
                                 XMax = trace.XMaxFloat;
                                 YMin = trace.YMinFloat;
@@ -2349,7 +2349,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                             }
                             if (trace.Highlight)
                             {
-                                trc1 = trace;
+                                highlightedTrace = trace;
                                 XMin = trace.XMinDouble;
                                 XMax = trace.XMaxDouble;
                                 YMin = trace.YMinDouble;
@@ -2373,29 +2373,29 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 }
 
                 
-                if (trc1 != null)
+                if (highlightedTrace != null)
                 {
                     // A zero span is skipped, so the axis limits are never set equal.
                     if (xAutoScale && XMin != XMax)
                     {
-                        trc1.XAxisMin = XMin;
-                        trc1.XAxisMax = XMax;
-                        double tempXmin = trc1.XAxisMin;
-                        double tempXmax = trc1.XAxisMax;
+                        highlightedTrace.XAxisMin = XMin;
+                        highlightedTrace.XAxisMax = XMax;
+                        double tempXmin = highlightedTrace.XAxisMin;
+                        double tempXmax = highlightedTrace.XAxisMax;
                         XAxis.ToSeq125(ref tempXmin, ref tempXmax);
-                        trc1.XAxisMin = tempXmin;
-                        trc1.XAxisMax = tempXmax;
+                        highlightedTrace.XAxisMin = tempXmin;
+                        highlightedTrace.XAxisMax = tempXmax;
                     }
                     if (yAutoScale && YMin != YMax)
                     {
-                        trc1.YAxisMin = YMin;
-                        trc1.YAxisMax = YMax;
+                        highlightedTrace.YAxisMin = YMin;
+                        highlightedTrace.YAxisMax = YMax;
 
-                        double tempYmin = trc1.YAxisMin;
-                        double tempYmax = trc1.YAxisMax;
+                        double tempYmin = highlightedTrace.YAxisMin;
+                        double tempYmax = highlightedTrace.YAxisMax;
                         YAxis.ToSeq125(ref tempYmin, ref tempYmax);
-                        trc1.YAxisMin = tempYmin;
-                        trc1.YAxisMax = tempYmax;
+                        highlightedTrace.YAxisMin = tempYmin;
+                        highlightedTrace.YAxisMax = tempYmax;
                     }
                 }
                 else
