@@ -1554,9 +1554,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                     {
                         // PointIndex is used to index ScaledPointArray directly, so it must stay
                         // below that array's length.
-                        int _tempi = trace.Markers[i].PointIndex;
-                        graphX = trace.ScaledPointArray[_tempi].X;
-                        graphY = trace.ScaledPointArray[_tempi].Y;
+                        int pointIndex = trace.Markers[i].PointIndex;
+                        graphX = trace.ScaledPointArray[pointIndex].X;
+                        graphY = trace.ScaledPointArray[pointIndex].Y;
                         distance = this.ComputeDistanceFromCursorLocationToMarker(e.X, e.Y, graphX, graphY);
                         cDistance = Math.Min(cDistance, distance);
                         if (distance == cDistance)
@@ -2227,9 +2227,9 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                     {
                         if (trace.Markers[markerIndex].Visible && trace.ScaledPointArray != null)
                         {
-                            int _tempi = trace.Markers[markerIndex].PointIndex;
-                            int graphX = trace.ScaledPointArray[_tempi].X;
-                            int graphY = trace.ScaledPointArray[_tempi].Y;
+                            int pointIndex = trace.Markers[markerIndex].PointIndex;
+                            int graphX = trace.ScaledPointArray[pointIndex].X;
+                            int graphY = trace.ScaledPointArray[pointIndex].Y;
                             double distance = this.ComputeDistanceFromCursorLocationToMarker(eX, eY, graphX, graphY);
                             // While a marker is being dragged the distance test is bypassed, so
                             // the first visible marker counts as under the mouse.
@@ -2273,10 +2273,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             // that trace.
             if (DesignMode && TracesInternal.Count == 0)
             {
-                Trace traceX = CreateTrace();
-                traceX.IsDefault = true;
-                traceX.Markers = DefaultMarkers;
-                TracesInternal.Add(traceX);
+                Trace defaultTrace = CreateTrace();
+                defaultTrace.IsDefault = true;
+                defaultTrace.Markers = DefaultMarkers;
+                TracesInternal.Add(defaultTrace);
             }
         }
         internal virtual void SetXYMinMaxInGraph()
@@ -3271,7 +3271,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         }
         private void MoveMarkerByArrowKey(KeyEventArgs e)
         {
-            int _tempIndex;
+            int newIndex;
             if (e.KeyCode == Keys.Right || e.KeyCode == Keys.Up)
             {
                 if (TrackableMarker != null)
@@ -3287,11 +3287,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                     }
                     else
                     {
-                        _tempIndex = TrackableMarker.PointIndex;
-                        _tempIndex += 1;
-                        int parent = _tempIndex / TrackableMarker.ParentTrace.PointCount;
-                        _tempIndex -= TrackableMarker.ParentTrace.PointCount * parent;
-                        TrackableMarker.PointIndex = _tempIndex;
+                        newIndex = TrackableMarker.PointIndex;
+                        newIndex += 1;
+                        int wrapCount = newIndex / TrackableMarker.ParentTrace.PointCount;
+                        newIndex -= TrackableMarker.ParentTrace.PointCount * wrapCount;
+                        TrackableMarker.PointIndex = newIndex;
                         TrackableMarker.MoveLinkedMarkers();
                     }
                 }
