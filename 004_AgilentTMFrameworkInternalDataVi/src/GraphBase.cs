@@ -3106,11 +3106,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             // Zoom is about the centre of the current range. For min 0, max 10 and factor 2, the
             // half-width 5 becomes 2.5 around centre 5, giving 2.5 to 7.5. A factor below 1 widens
             // the range.
-            double zoomHelpX = .5 * (this.XAxis.MaxValue - this.XAxis.MinValue);
-            double zoomX = .5 * (this.XAxis.MaxValue + this.XAxis.MinValue);
+            double xHalfWidth = .5 * (this.XAxis.MaxValue - this.XAxis.MinValue);
+            double xCenter = .5 * (this.XAxis.MaxValue + this.XAxis.MinValue);
 
-            double xMax_zoomed = zoomX + zoomHelpX / zoomFactor;
-            double xMin_zoomed = zoomX - zoomHelpX / zoomFactor;
+            double xMax_zoomed = xCenter + xHalfWidth / zoomFactor;
+            double xMin_zoomed = xCenter - xHalfWidth / zoomFactor;
 
             if (this.Scaler.ValueTruncated)
             {
@@ -3139,10 +3139,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         {
             ResetArrowKeyCnt();
             ResetWheelCnt();
-            double zoomHelpY = .5 * (YAxis.MaxValue - YAxis.MinValue);
-            double zoomY = .5 * (YAxis.MaxValue + YAxis.MinValue);
-            double yMax_zoomed = zoomY + zoomHelpY / zoomFactor;
-            double yMin_zoomed = zoomY - zoomHelpY / zoomFactor;
+            double yHalfWidth = .5 * (YAxis.MaxValue - YAxis.MinValue);
+            double yCenter = .5 * (YAxis.MaxValue + YAxis.MinValue);
+            double yMax_zoomed = yCenter + yHalfWidth / zoomFactor;
+            double yMin_zoomed = yCenter - yHalfWidth / zoomFactor;
 
 
             if (Scaler.ValueTruncated)
@@ -3171,7 +3171,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         }
         private void ZoomingByArrowKey(KeyEventArgs e)
         {
-            double zoomFactorX = 0.0;
+            double zoomOffset = 0.0;
             ResetWheelCnt();
             bool resetZoomFactors = false;
             // Counters at zero mean a fresh run of zoom keys, so the axes drop any zoom factor
@@ -3201,10 +3201,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 // so with the default 0.01, three Ups and one Down give 1 + 0.02 = 1.02. The
                 // factor is applied only while it stays positive, so it never reaches zero or goes
                 // negative.
-                zoomFactorX = (m_keyUpCnt - m_keyDownCnt) * ZoomDeltaFactor;
-                if (1 + zoomFactorX > Double.Epsilon)
+                zoomOffset = (m_keyUpCnt - m_keyDownCnt) * ZoomDeltaFactor;
+                if (1 + zoomOffset > Double.Epsilon)
                 {
-                    YAxis.ZoomFactor = 1 + zoomFactorX;
+                    YAxis.ZoomFactor = 1 + zoomOffset;
                 }
             }
             if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right)
@@ -3217,10 +3217,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 {
                     m_keyRightCnt++;
                 }
-                zoomFactorX = (m_keyRightCnt - m_keyLeftCnt) * ZoomDeltaFactor;
-                if (1 + zoomFactorX > Double.Epsilon)
+                zoomOffset = (m_keyRightCnt - m_keyLeftCnt) * ZoomDeltaFactor;
+                if (1 + zoomOffset > Double.Epsilon)
                 {
-                    XAxis.ZoomFactor = 1 + zoomFactorX;
+                    XAxis.ZoomFactor = 1 + zoomOffset;
                 }
             }
             PushXYMinMaxValue(this);
@@ -3435,8 +3435,8 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         private void ZoomingByWheel(MouseEventArgs e)
         {
             ResetArrowKeyCnt();
-            double zoomFactorX = 0.0;
-            bool zFKPxy = m_xKeyPressed && m_yKeyPressed;
+            double zoomOffset = 0.0;
+            bool xAndYKeysPressed = m_xKeyPressed && m_yKeyPressed;
             bool resetZoomFactors = false;
             if (m_zWheelUpCnt == 0 && m_zWheelDownCnt == 0 && m_xWheelUpCnt == 0 && m_xWheelDownCnt == 0 && m_yWheelUpCnt == 0 && m_yWheelDownCnt == 0)
             {
@@ -3448,7 +3448,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 YAxis.ResetZoomFactor();
                 resetZoomFactors = false;
             }
-            if (m_zKeyPressed == true || m_altKeyPressed == true || zFKPxy == true)
+            if (m_zKeyPressed == true || m_altKeyPressed == true || xAndYKeysPressed == true)
             {
                 // Delta is divided by 120, one standard wheel notch, so a partial notch from a
                 // high-resolution wheel counts as no movement.
@@ -3462,11 +3462,11 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 }
                 // Same cumulative scheme as the arrow keys: each wheel notch up or down moves the
                 // factor by ZoomDeltaFactor from 1. Z, Alt, or X and Y together zoom both axes.
-                zoomFactorX = (m_zWheelUpCnt - m_zWheelDownCnt) * ZoomDeltaFactor;
-                if (1 + zoomFactorX > Double.Epsilon)
+                zoomOffset = (m_zWheelUpCnt - m_zWheelDownCnt) * ZoomDeltaFactor;
+                if (1 + zoomOffset > Double.Epsilon)
                 {
-                    XAxis.ZoomFactor = 1 + zoomFactorX;
-                    YAxis.ZoomFactor = 1 + zoomFactorX;
+                    XAxis.ZoomFactor = 1 + zoomOffset;
+                    YAxis.ZoomFactor = 1 + zoomOffset;
 
                 }
             }
@@ -3480,10 +3480,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 {
                     m_xWheelDownCnt++;
                 }
-                zoomFactorX = (m_xWheelUpCnt - m_xWheelDownCnt) * ZoomDeltaFactor;
-                if (1 + zoomFactorX > Double.Epsilon)
+                zoomOffset = (m_xWheelUpCnt - m_xWheelDownCnt) * ZoomDeltaFactor;
+                if (1 + zoomOffset > Double.Epsilon)
                 {
-                    XAxis.ZoomFactor = 1 + zoomFactorX;
+                    XAxis.ZoomFactor = 1 + zoomOffset;
 
                 }
             }
@@ -3497,10 +3497,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 {
                     m_yWheelDownCnt++;
                 }
-                zoomFactorX = (m_yWheelUpCnt - m_yWheelDownCnt) * ZoomDeltaFactor;
-                if (1 + zoomFactorX > Double.Epsilon)
+                zoomOffset = (m_yWheelUpCnt - m_yWheelDownCnt) * ZoomDeltaFactor;
+                if (1 + zoomOffset > Double.Epsilon)
                 {
-                    YAxis.ZoomFactor = 1 + zoomFactorX;
+                    YAxis.ZoomFactor = 1 + zoomOffset;
                 }
             }
 
