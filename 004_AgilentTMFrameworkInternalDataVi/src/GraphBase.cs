@@ -1446,12 +1446,12 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             if (MouseModeInternal == MouseModeInternal.SetDeltaMarker)
                 DraggingMode = DraggingMode.DrawLine;
 
-            if ((int)MouseMode == 0 && MouseModeInternal != MouseModeInternal.SetDeltaMarker)
+            if (MouseMode == MouseMode.MoveMarker && MouseModeInternal != MouseModeInternal.SetDeltaMarker)
                 MouseMovingMkrEnabled = true;
 
             if (MouseMode == MouseMode.ZoomIn || MouseMode == MouseMode.EnableAll || MouseMode == MouseMode.Pan)
             {
-                if ((int)(XAxis.CoordStyle) == 0)
+                if (XAxis.CoordStyle == CoordStyle.Linear)
                 {
                     m_mouseDownX = Scaler.XPixToData(e.X);
                 }
@@ -1459,7 +1459,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 {
                     m_mouseDownX = Scaler.XPixToLogData(e.X);
                 }
-                if ((int)(YAxis.CoordStyle) == 0)
+                if (YAxis.CoordStyle == CoordStyle.Linear)
                 {
                     m_mouseDownY = Scaler.YPixToData(e.Y);
                 }
@@ -1534,7 +1534,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
         internal virtual void OnMouseDownEnableMarkerTracking(MouseEventArgs e)
         {
-            if (MouseMode != MouseMode.EnableAll && (int)MouseMode != 0) return;
+            if (MouseMode != MouseMode.EnableAll && MouseMode != MouseMode.MoveMarker) return;
 
             int graphX;
             int graphY;
@@ -1614,7 +1614,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
                 if (!IsInPlotArea(m_mouseMoveXPixMax, m_mouseMoveYPixMax))
                 {
-                    if ((int)(XAxis.CoordStyle) == 0)
+                    if (XAxis.CoordStyle == CoordStyle.Linear)
                     {
                         m_mouseMoveXPixMax = Scaler.XDataToPix(XAxis.MaxValue);
                     }
@@ -1622,7 +1622,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                     {
                         m_mouseMoveXPixMax = Scaler.XLogDataToPix(XAxis.MaxValue);
                     }
-                    if ((int)(YAxis.CoordStyle) == 0)
+                    if (YAxis.CoordStyle == CoordStyle.Linear)
                     {
                         m_mouseMoveYPixMax = Scaler.YDataToPix(YAxis.MinValue);
                     }
@@ -1690,7 +1690,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             }
             
 
-            if (MouseMode == MouseMode.EnableAll || (int)MouseMode == 0)
+            if (MouseMode == MouseMode.EnableAll || MouseMode == MouseMode.MoveMarker)
             {
                 MouseCoveredMarker = GetMkrOnMouse(e.X, e.Y);
             }
@@ -1710,7 +1710,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
                 if (!IsInPlotArea(m_mouseMoveXPixMax, m_mouseMoveYPixMax))
                 {
-                    if ((int)(XAxis.CoordStyle) == 0)
+                    if (XAxis.CoordStyle == CoordStyle.Linear)
                     {
                         m_mouseMoveXPixMax = Scaler.XDataToPix(XAxis.MaxValue);
                     }
@@ -1718,7 +1718,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                     {
                         m_mouseMoveXPixMax = Scaler.XLogDataToPix(XAxis.MaxValue);
                     }
-                    if ((int)(YAxis.CoordStyle) == 0)
+                    if (YAxis.CoordStyle == CoordStyle.Linear)
                     {
                         m_mouseMoveYPixMax = Scaler.YDataToPix(YAxis.MinValue);
                     }
@@ -1799,14 +1799,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             m_mouseUpXPix = e.X;
             m_mouseUpYPix = e.Y;
-            if ((int)MouseMode == 0)
+            if (MouseMode == MouseMode.MoveMarker)
             {
                 MouseMovingMkrEnabled = false;
             }
             else
             {
 
-                if ((int)(XAxis.CoordStyle) == 0)
+                if (XAxis.CoordStyle == CoordStyle.Linear)
                 {
                     m_mouseUpX = Scaler.XPixToData(e.X);
                 }
@@ -1814,7 +1814,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 {
                     m_mouseUpX = Scaler.XPixToLogData(e.X);
                 }
-                if ((int)(YAxis.CoordStyle) == 0)
+                if (YAxis.CoordStyle == CoordStyle.Linear)
                 {
                     m_mouseUpY = Scaler.YPixToData(e.Y);
                 }
