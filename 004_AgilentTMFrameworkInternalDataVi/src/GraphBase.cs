@@ -2459,14 +2459,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
         {
             try
             {
-                SaveFileDialog saveFile1 = new SaveFileDialog();
-                saveFile1.Filter = "24-bit Bitmap (*.bmp)|*.bmp|GIF (*.gif)|*.gif|JPEG (*.jpg,*.jpeg)|*.jpg;*.jpeg|PNG (*.png)|*.png|TIFF (*.tiff)|*.tiff|All Files (*.*)|*.*";
+                SaveFileDialog saveDialog = new SaveFileDialog();
+                saveDialog.Filter = "24-bit Bitmap (*.bmp)|*.bmp|GIF (*.gif)|*.gif|JPEG (*.jpg,*.jpeg)|*.jpg;*.jpeg|PNG (*.png)|*.png|TIFF (*.tiff)|*.tiff|All Files (*.*)|*.*";
                 DialogResult dr;
-                dr = saveFile1.ShowDialog();
+                dr = saveDialog.ShowDialog();
                 if (dr == DialogResult.OK)
                 {
                     ImageFormat fmt;
-                    string name = saveFile1.FileName;
+                    string name = saveDialog.FileName;
                     string extension = Path.GetExtension(name);
                     // Extensions are compared case-insensitively. Unknown ones fall back to BMP.
                     if (string.Compare(extension, ".bmp", true) == 0)
@@ -2493,7 +2493,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                     {
                         fmt = ImageFormat.Bmp;
                     }
-                    SaveImage(saveFile1.FileName, fmt);
+                    SaveImage(saveDialog.FileName, fmt);
                 }
             }
             catch (Exception ex)
@@ -2833,14 +2833,14 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
             }
 #pragma warning disable 0168
             //used for IDisposable
-            using (Pen dboxPen = new Pen(m_mouseDraggingPenColor)
+            using (Pen linePen = new Pen(m_mouseDraggingPenColor)
             {
                 DashStyle = m_mouseDraggingDashStyle
             })
             {
                 if (m_draggingMode == DraggingMode.DrawLine)
                 {
-                    g.DrawLine(dboxPen, new Point(m_mouseDownXPix, m_mouseDownYPix), new Point(m_mouseMoveXPix, m_mouseMoveYPix));
+                    g.DrawLine(linePen, new Point(m_mouseDownXPix, m_mouseDownYPix), new Point(m_mouseMoveXPix, m_mouseMoveYPix));
                 }
             }
 #pragma warning restore
@@ -3347,7 +3347,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 
             double deltaX = 0.0;
             double deltaY = 0.0;
-            double deltaY1 = 0.0;
+            double diagonalDeltaY = 0.0;
 
             if (m_hKeyPressed == true && m_vKeyPressed == false)
             {
@@ -3391,44 +3391,44 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 YAxis.MinValue = YAxis.MinValue + deltaY;
                 YAxis.MaxValue = YAxis.MaxValue + deltaY;
             }
-            deltaY1 = Scaler.YPixToYDelta(numKeysPressed);
+            diagonalDeltaY = Scaler.YPixToYDelta(numKeysPressed);
             deltaX = Scaler.XPixToXDelta(-numKeysPressed);
             if (m_eKeyPressed == true)
             {
-                if (deltaY1 > 0)
+                if (diagonalDeltaY > 0)
                 {
                     Cursor = Cursors.PanSE;
                     XAxis.MinValue = XAxis.MinValue + deltaX;
                     XAxis.MaxValue = XAxis.MaxValue + deltaX;
-                    YAxis.MinValue = YAxis.MinValue + deltaY1;
-                    YAxis.MaxValue = YAxis.MaxValue + deltaY1;
+                    YAxis.MinValue = YAxis.MinValue + diagonalDeltaY;
+                    YAxis.MaxValue = YAxis.MaxValue + diagonalDeltaY;
                 }
                 else
                 {
                     Cursor = Cursors.PanNE;
                     XAxis.MinValue = XAxis.MinValue - deltaX;
                     XAxis.MaxValue = XAxis.MaxValue - deltaX;
-                    YAxis.MinValue = YAxis.MinValue + deltaY1;
-                    YAxis.MaxValue = YAxis.MaxValue + deltaY1;
+                    YAxis.MinValue = YAxis.MinValue + diagonalDeltaY;
+                    YAxis.MaxValue = YAxis.MaxValue + diagonalDeltaY;
                 }
             }
             if (m_wKeyPressed == true)
             {
-                if (deltaY1 > 0)
+                if (diagonalDeltaY > 0)
                 {
                     Cursor = Cursors.PanSW;
                     XAxis.MinValue = XAxis.MinValue - deltaX;
                     XAxis.MaxValue = XAxis.MaxValue - deltaX;
-                    YAxis.MinValue = YAxis.MinValue + deltaY1;
-                    YAxis.MaxValue = YAxis.MaxValue + deltaY1;
+                    YAxis.MinValue = YAxis.MinValue + diagonalDeltaY;
+                    YAxis.MaxValue = YAxis.MaxValue + diagonalDeltaY;
                 }
                 else
                 {
                     Cursor = Cursors.PanNW;
                     XAxis.MinValue = XAxis.MinValue + deltaX;
                     XAxis.MaxValue = XAxis.MaxValue + deltaX;
-                    YAxis.MinValue = YAxis.MinValue + deltaY1;
-                    YAxis.MaxValue = YAxis.MaxValue + deltaY1;
+                    YAxis.MinValue = YAxis.MinValue + diagonalDeltaY;
+                    YAxis.MaxValue = YAxis.MaxValue + diagonalDeltaY;
                 }
             }
         }
