@@ -1343,7 +1343,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 			set 
 			{
 				// change spacing to satisfy this hard spec
-				double pixelSpacing = 1.0, splSpacing = 1.0, limitSpacing = 1.0;
+				double pixelSpacing = 1.0, minSpacing = 1.0, limitSpacing = 1.0;
 				bool xOutDone = false, xInDone = false, yInDone = false;
 				bool yOutDone = false;
 								
@@ -1362,17 +1362,17 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								pixelSpacing = Parent.Scaler.XPixToXDelta(1);
 								// Example: 5 minor ticks at 0.5 units per pixel give a minimum
 								// major spacing of 2 * 5 * 0.5 = 5 units.
-								splSpacing = 2 * MinorTicksPerMajorTick * pixelSpacing;
-								if (this.MajorTick.Spacing < splSpacing && !xInDone)
+								minSpacing = 2 * MinorTicksPerMajorTick * pixelSpacing;
+								if (this.MajorTick.Spacing < minSpacing && !xInDone)
 								{
 									this.MajorTick.SpacingB4AutoMagicOut = this.MajorTick.Spacing;
-									splSpacing = m_utility.Round(splSpacing, this.TickLabels.SignificantDigit, true);
-									this.MajorTick.Spacing = splSpacing;
+									minSpacing = m_utility.Round(minSpacing, this.TickLabels.SignificantDigit, true);
+									this.MajorTick.Spacing = minSpacing;
 									this.MajorTick.AutoMagicIsOut = true;
 									xOutDone = true;					// out done
 								}
 								else if (this.MajorTick.AutoMagicIsOut && !xInDone
-									&& this.MajorTick.SpacingB4AutoMagicOut >= splSpacing)
+									&& this.MajorTick.SpacingB4AutoMagicOut >= minSpacing)
 								{
 									this.MajorTick.Spacing = this.MajorTick.SpacingB4AutoMagicOut;
 									this.MajorTick.AutoMagicIsOut = false;
@@ -1404,17 +1404,17 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 							else
 							{
 								pixelSpacing = Parent.Scaler.YPixToYDelta(1);
-								splSpacing = 2 * MinorTicksPerMajorTick * pixelSpacing;
-								if (this.MajorTick.Spacing < splSpacing && !yInDone)
+								minSpacing = 2 * MinorTicksPerMajorTick * pixelSpacing;
+								if (this.MajorTick.Spacing < minSpacing && !yInDone)
 								{
 									this.MajorTick.SpacingB4AutoMagicOut = this.MajorTick.Spacing;
-									splSpacing = m_utility.Round(splSpacing, this.TickLabels.SignificantDigit, true);
-									this.MajorTick.Spacing = splSpacing;
+									minSpacing = m_utility.Round(minSpacing, this.TickLabels.SignificantDigit, true);
+									this.MajorTick.Spacing = minSpacing;
 									this.MajorTick.AutoMagicIsOut = true;
 									yOutDone = true;				// out done
 								}
 								else if (this.MajorTick.AutoMagicIsOut && !yInDone
-									&& this.MajorTick.SpacingB4AutoMagicOut >= splSpacing)
+									&& this.MajorTick.SpacingB4AutoMagicOut >= minSpacing)
 								{
 									this.MajorTick.Spacing = this.MajorTick.SpacingB4AutoMagicOut;
 									this.MajorTick.AutoMagicIsOut = false;
