@@ -385,12 +385,12 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 							if(graticuleLocation[entityIndex] <= MinValue)
 								continue;
 
-							Int32 gDataValue = parent.Scaler.YLogDataToPix(graticuleLocation[entityIndex]);
+							Int32 gTickPix = parent.Scaler.YLogDataToPix(graticuleLocation[entityIndex]);
 							string gValueText = this.GetTickLabelStringForDataValue(graticuleLocation[entityIndex]);
 							SizeF stringSize = g.MeasureString(gValueText, this.TickLabels.Font);
 							// Labels are right-aligned to the right edge of the min label and
 							// centred vertically on the tick pixel.
-							PointF gLabelPosit = new PointF(rMin.Right - stringSize.Width, gDataValue - stringSize.Height / 2);
+							PointF gLabelPosit = new PointF(rMin.Right - stringSize.Width, gTickPix - stringSize.Height / 2);
 							RectangleF rEntity = new RectangleF(gLabelPosit, stringSize);
 							rEntity.Height += halfOfHeight;
 							bool isOverlapped = false;
@@ -403,7 +403,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 							if (!isOverlapped)
 							{
 								g.DrawString(gValueText, this.TickLabels.Font, brush, rEntity);
-								g.DrawLine(line, new System.Drawing.Point((int)rEntity.Right+1, gDataValue), new System.Drawing.Point(parent.PlotArea.Bound.Left-1, gDataValue));
+								g.DrawLine(line, new System.Drawing.Point((int)rEntity.Right+1, gTickPix), new System.Drawing.Point(parent.PlotArea.Bound.Left-1, gTickPix));
 								arrayOfEnityRectangle.Add(rEntity);
 							}
 						}
@@ -412,10 +412,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 						{
 							if(graticuleLocation[gMinorEntityIndex] > MinValue && gMinorEntityIndex % 9 != 0)
 							{
-								Int32 gDataValue = parent.Scaler.YLogDataToPix(graticuleLocation[gMinorEntityIndex]);
+								Int32 gTickPix = parent.Scaler.YLogDataToPix(graticuleLocation[gMinorEntityIndex]);
 								string gValueText = this.GetTickLabelStringForDataValue(graticuleLocation[gMinorEntityIndex]);
 								SizeF stringSize = g.MeasureString(gValueText, this.TickLabels.Font);
-								PointF gLabelPosit = new PointF(rMin.Right - stringSize.Width, gDataValue - stringSize.Height / 2);
+								PointF gLabelPosit = new PointF(rMin.Right - stringSize.Width, gTickPix - stringSize.Height / 2);
 								RectangleF rEntity = new RectangleF(gLabelPosit, stringSize);
 								rEntity.Height += halfOfHeight;
 								// check whether the label location is already taken
@@ -429,7 +429,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 								if (!isOverlapped)
 								{
 									g.DrawString(gValueText, this.TickLabels.Font, brush, rEntity);
-									g.DrawLine(line, new System.Drawing.Point((int)rEntity.Right+1, gDataValue), new System.Drawing.Point(parent.PlotArea.Bound.Left-1, gDataValue));
+									g.DrawLine(line, new System.Drawing.Point((int)rEntity.Right+1, gTickPix), new System.Drawing.Point(parent.PlotArea.Bound.Left-1, gTickPix));
 									arrayOfEnityRectangle.Add(rEntity);
 								}
 							}
@@ -448,10 +448,10 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 									if(gMinorEntityIndex >= 4 && ((gMinorEntityIndex - 4) % 9 == 0))
 										continue;
 
-									Int32 gDataValue = parent.Scaler.YLogDataToPix(graticuleLocation[gMinorEntityIndex]);
+									Int32 gTickPix = parent.Scaler.YLogDataToPix(graticuleLocation[gMinorEntityIndex]);
 									string gValueText = GetTickLabelStringForDataValue(graticuleLocation[gMinorEntityIndex]);
 									SizeF stringSize = g.MeasureString(gValueText, this.TickLabels.Font);
-									PointF gLabelPosit = new PointF(rMin.Right - stringSize.Width, gDataValue - stringSize.Height / 2);
+									PointF gLabelPosit = new PointF(rMin.Right - stringSize.Width, gTickPix - stringSize.Height / 2);
 									RectangleF rEntity = new RectangleF(gLabelPosit, stringSize);
 									rEntity.Height += halfOfHeight;
 									if (count == 0)
@@ -475,7 +475,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
 									else
 									{
 										g.DrawString(gValueText, this.TickLabels.Font, brush, rEntity);
-										g.DrawLine(line, new System.Drawing.Point((int)rEntity.Right+1, gDataValue), new System.Drawing.Point(parent.PlotArea.Bound.Left-1, gDataValue));
+										g.DrawLine(line, new System.Drawing.Point((int)rEntity.Right+1, gTickPix), new System.Drawing.Point(parent.PlotArea.Bound.Left-1, gTickPix));
 									}
 								}
 							}
