@@ -585,7 +585,7 @@ namespace Agilent.TMFrameworkInternal.DataVisualization
                 else
                     labelColWidth = (int)(this.LongestMkrHeader) + 13 + 6 + 2 + 12;
 
-                // Terse mode removes 12 pixels from the label column. The 113 above becomes 101,
+                // Terse mode removes 12 pixels from the label column. The 33 added above becomes 21,
                 // and the fallback 137 becomes 125.
                 if (m_terse == true)
                     labelColWidth = labelColWidth - 12;
